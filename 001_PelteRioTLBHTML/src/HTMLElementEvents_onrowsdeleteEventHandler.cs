@@ -1,0 +1,10 @@
+namespace PelteRio.TLB.HTML {
+    using System.Runtime.InteropServices;
+    
+    
+    /// <summary>
+    ///Represents the method that will handle the onrowsdelete event of a element.
+    ///</summary>
+    [ComVisibleAttribute(false)]
+    public delegate void HTMLElementEvents_onrowsdeleteEventHandler();
+}

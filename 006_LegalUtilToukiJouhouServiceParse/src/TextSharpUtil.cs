@@ -1,0 +1,156 @@
+using System;
+using System.IO;
+
+
+using iTextSharp.text.pdf;
+
+using iTextSharp.text.pdf.fonts.cmaps;
+
+namespace Legal.Util.ToukiJouhouService.Parser
+{
+    /// <summary>
+    /// Static helpers that read font data from one page's resources; the page number is 1-based as
+    /// iTextSharp's PdfReader expects.
+    /// </summary>
+    public class TextSharpUtil
+    {
+        #region static section
+
+        /// <summary>
+        /// fontObjName is the resource key without a leading slash; the cast fails if the entry is
+        /// a direct dictionary rather than an indirect reference.
+        /// </summary>
+        public static PRIndirectReference GetDocumentFontRefFromName(PdfReader reader, int pageNum, string fontObjName)
+        {
+            PdfDictionary fonts = GetFontCollectionDic(reader, pageNum);
+            PdfName refName = new PdfName(fontObjName);
+            PRIndirectReference documentRef = (PRIndirectReference)fonts.GetAsIndirectObject(refName);
+            return documentRef;
+        }
+
+        /// <summary>
+        /// Names come from PdfName.ToString, so each keeps its leading slash, e.g. "/F1"; callers
+        /// strip it before looking a font up again.
+        /// </summary>
+        public static string[] GetPageFontNames(PdfReader reader, int pageNum)
+        {
+            System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+            PdfDictionary fonts = GetFontCollectionDic(reader, pageNum);
+            foreach (PdfName fname in fonts.Keys)
+            {
+                names.Add(fname.ToString());
+            }
+            return names.ToArray();
+        }
+
+        /// <summary>
+        /// Reads the font's ToUnicode stream and parses it as a CMap; a font without ToUnicode
+        /// leaves toUcode null.
+        /// </summary>
+        public static CMap GetCMapFromFontRef(PRIndirectReference fontRef)
+        {
+            PdfDictionary fontDic = (PdfDictionary)PdfReader.GetPdfObject(fontRef);
+            
+            PdfStream toUcode = fontDic.GetAsStream(PdfName.TOUNICODE);
+            byte[] bytes = PdfReader.GetStreamBytes((PRStream)toUcode);
+            CMapParser parser = new CMapParser();
+
+            CMap cmap = parser.Parse(new System.IO.MemoryStream(bytes));
+
+            return cmap;
+        }
+
+        /// <summary>
+        /// Returns the embedded font file bytes, or null when the descriptor names no FontFile,
+        /// FontFile2 or FontFile3 stream.
+        /// </summary>
+        public static byte[] GetFontBytesFromName(PdfReader reader, int pageNum, string fontObjName)
+        {
+            PdfDictionary fonts = GetFontCollectionDic(reader, pageNum);
+
+            PdfName refName = new PdfName(fontObjName);
+
+            PdfDictionary currentFontDic = fonts.GetAsDict(refName);
+
+            PdfDictionary fontDescDic = GetFontDescriptor(currentFontDic);
+            PRStream fontStream = GetFontFileStream(fontDescDic);
+            if (fontStream != null)
+            {
+                byte[] bytes = PdfReader.GetStreamBytes(fontStream);
+                return bytes;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Type0 fonts keep their descriptor on the descendant font, so this recurses into the
+        /// first DescendantFonts entry only; an empty array yields null.
+        /// </summary>
+        private static PdfDictionary GetFontDescriptor(PdfDictionary fontDic)
+        {
+            if (fontDic.Contains(PdfName.DESCENDANTFONTS))
+            {
+                PdfArray ary = fontDic.GetAsArray(PdfName.DESCENDANTFONTS);
+                foreach (PdfObject obj in ary.ArrayList)
+                {
+                    PdfDictionary d = (PdfDictionary)PdfReader.GetPdfObject(obj);
+                    return GetFontDescriptor(d);
+                }
+                return null;
+            }
+            else if (fontDic.Contains(PdfName.FONTDESCRIPTOR))
+            {
+                PdfDictionary fontDescDic = fontDic.GetAsDict(PdfName.FONTDESCRIPTOR);
+                return fontDescDic;
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Assumes the page has a Resources dictionary with a Font entry; a page without them
+        /// throws here.
+        /// </summary>
+        private static PdfDictionary GetFontCollectionDic(PdfReader reader, int pageNum)
+        {
+            PdfDictionary page = reader.GetPageN(pageNum);
+            PdfDictionary resources = page.GetAsDict(PdfName.RESOURCES);
+            PdfDictionary fonts = resources.GetAsDict(PdfName.FONT);
+            return fonts;
+        }
+
+        /// <summary>
+        /// Checks FontFile, then FontFile2, then FontFile3, returning the first present; the bytes
+        /// are written raw, whatever the format.
+        /// </summary>
+        private static PRStream GetFontFileStream(PdfDictionary fontDescDic)
+        {
+            if (fontDescDic.Contains(PdfName.FONTFILE))
+            {
+                PRStream stream = (PRStream)fontDescDic.GetAsStream(PdfName.FONTFILE);
+                              return stream;
+            }
+            else if (fontDescDic.Contains(PdfName.FONTFILE2))
+            {
+                PRStream stream = (PRStream)fontDescDic.GetAsStream(PdfName.FONTFILE2);
+                                return stream;
+            }
+            else if (fontDescDic.Contains(PdfName.FONTFILE3))
+            {
+                PRStream stream = (PRStream)fontDescDic.GetAsStream(PdfName.FONTFILE3);
+                               return stream;
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Legal.ToukiJouhouService.DataModel
+{
+    /// <summary>
+    /// TJSCharStringのコレクション
+    /// </summary>
+    public class TJSCharStringList : List<TJSCharString>
+    {
+    }
+}
