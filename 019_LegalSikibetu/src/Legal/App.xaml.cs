@@ -58,6 +58,7 @@ namespace Legal
                     this.Shutdown();
                 }
             }
+            else { this._ReturnValue = -1; this.Shutdown(); }
         }
 
         /// <summary>
