@@ -215,6 +215,7 @@ namespace Legal.Sikibetu.Teikyou.Model
                 data.UketukeDoujuniHugou = GetNodeValue(node, "Data/Uketuke/DoujuniHugou");
                 data.UketukeJuniBangou = GetNodeValue(node, "Data/Uketuke/JuniBangou");
                 data.UketukeDate = GetNodeValue(node, "Data/Uketuke/UketukeDate");
+                data.CryptSikibetu = GetNodeValue(node, "Data/CryptSikibetu");
 
                 try
                 {
@@ -451,7 +452,7 @@ namespace Legal.Sikibetu.Teikyou.Model
             //extsyorui
             resctx = nodeResource.AppendChild(doc.CreateElement("ResultCtx"));
             nodeExtsyorui = resctx.AppendChild(doc.CreateElement("ExtResult"));
-            foreach (TSJTeikyouData item in Collection.GetList())
+            foreach (TSJTeikyouData item in SyoriList)
             {
                 // Each new file is written with Mode Append and each old file with Mode Remove.
                 // bForce adds one ExtFile element per file instead of overwriting the first one.
@@ -564,6 +565,7 @@ namespace Legal.Sikibetu.Teikyou.Model
             }
             catch
             {
+                throw;
             }
             if (doc == null) return;
 
@@ -589,7 +591,7 @@ namespace Legal.Sikibetu.Teikyou.Model
 
                 bool isCheck = false;
 
-                // Both kinds compare the same fields, including location and lot. A kind that is
+                // The kind decides the fields: location and lot, or the real-estate number. A kind that is
                 // neither value never matches here, so such an item is matched only by
                 // LglIdentify.
                 switch (item.BukkenKind.ToLower())
@@ -611,7 +613,7 @@ namespace Legal.Sikibetu.Teikyou.Model
                         if (SikibetuUtil.IsCompareStrInGaiji(item.Mokuteki, GetNodeValue(node, "Data/Mokuteki"))
                             && SikibetuUtil.IsCompareStrInGaiji(item.GimusyaSimei, GetNodeValue(node, "Data/Gimusya/Simei"))
                             && SikibetuUtil.IsCompareStrInGaiji(item.BukkenSyubetu, GetNodeValue(node, "Data/Bukken/Syubetu"))
-                            && SikibetuUtil.IsCompareStrInGaiji(item.Syozai, GetNodeValue(node, "Data/Bukken/Syozai"))
+                            && SikibetuUtil.IsCompareStrInGaiji(item.HdoBangou, GetNodeValue(node, "Data/Bukken/HdoBangou"))
                             && SikibetuUtil.IsCompareStrInGaiji(item.Tiban, GetNodeValue(node, "Data/Bukken/Tiban")))
                         {
                             isCheck = true;
@@ -690,28 +692,28 @@ namespace Legal.Sikibetu.Teikyou.Model
                 //目的
                 SetNodeDataValue(doc, nodeData, new nameValuePair()
                                             { Name = "Mokuteki", 
-                                                Value = Mokuteki }, 
+                                                Value = item.Mokuteki }, 
                                     null);
                 //Data/Gimusya/Simei
                 SetNodeDataValue(doc, nodeData, new nameValuePair()
                                             { Name = "Gimusya/Simei", 
-                                                Value = GimusyaSimei }, 
+                                                Value = item.GimusyaSimei }, 
                                     null);
                 //Data/Gimusya/Juusyo
                 SetNodeDataValue(doc, nodeData, new nameValuePair()
                                             { Name = "Gimusya/Juusyo", 
-                                                Value = GimusyaJuusyo }, 
+                                                Value = item.GimusyaJuusyo }, 
                                     null);
                 //Data/Gimusya/BirthDate
                 SetNodeDataValue(doc, nodeData, new nameValuePair()
                                             { Name = "Gimusya/BirthDate", 
-                                                Value = GimusyaBirthDate }, 
+                                                Value = item.GimusyaBirthDate }, 
                                     null);
 
                 //Data/KenrisyaSummaryStr
                 SetNodeDataValue(doc, nodeData, new nameValuePair()
                                             { Name = "KenrisyaSummaryStr", 
-                                                Value = KenrisyaCollection.GetSummaryStr() }, 
+                                                Value = item.KenrisyaSummaryStr }, 
                                     null);
 
                 SetNodeDataValue(doc, nodeData, new nameValuePair()
@@ -968,7 +970,8 @@ namespace Legal.Sikibetu.Teikyou.Model
                         && SikibetuUtil.IsCompareStrInGaiji(item.GimusyaSimei, GetNodeValue(node, "Data/Gimusya/Simei"))
                         && SikibetuUtil.IsCompareStrInGaiji(item.BukkenSyubetu, GetNodeValue(node, "Data/Bukken/Syubetu"))
                         && SikibetuUtil.IsCompareStrInGaiji(item.Syozai, GetNodeValue(node, "Data/Bukken/Syozai"))
-                        && SikibetuUtil.IsCompareStrInGaiji(item.Tiban, GetNodeValue(node, "Data/Bukken/Tiban")))
+                        && SikibetuUtil.IsCompareStrInGaiji(item.Tiban, GetNodeValue(node, "Data/Bukken/Tiban"))
+                        && SikibetuUtil.IsCompareStrInGaiji(item.HdoBangou, GetNodeValue(node, "Data/Bukken/HdoBangou")))
                 {
                     break;
                 }
