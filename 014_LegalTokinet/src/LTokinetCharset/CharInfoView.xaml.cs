@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 
-using Legal.UI.Util.Controls.FormsIntegration;
 
 namespace Legal.Tokinet.LTokinetCharset
 {
