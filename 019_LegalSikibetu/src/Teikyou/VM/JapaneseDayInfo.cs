@@ -21,7 +21,7 @@ namespace Legal.Sikibetu.Teikyou.VM
                                         "秋分の日", "体育の日", "文化の日", "勤労感謝の日", "天皇誕生日"};
 
         // 元号の名称
-        static string[] _eraName = new string[]{"", "明治", "大正", "昭和", "平成"};
+        static string[] _eraName = new string[]{"", "明治", "大正", "昭和", "平成", "令和"};
 
         // 西暦対応の和暦
         static System.Globalization.JapaneseCalendar _jc = new System.Globalization.JapaneseCalendar();

@@ -44,7 +44,7 @@ namespace Legal.Sikibetu.Teikyou.VM {
 			this._IsSikibetuBlocked = !this._parent.IsSikibetuUnBlocked;
 			// 識別情報入力開始 ---<<<
 
-			this._UkeGengou = "平成";
+			this._UkeGengou = "令和";
 			if (!string.IsNullOrEmpty(_data.UketukeDate)) {
 				BunkatuUketukeDate(_data.UketukeDate);
 			}
@@ -499,7 +499,7 @@ namespace Legal.Sikibetu.Teikyou.VM {
 		}
 
 		private string NormalizeShikibetsuMoji(string input) {
-			string result = StringUtil.ZenkakuToHankaku(input);
+			string result = StringUtil.ZenkakuToHankaku(input).ToUpper();
 			foreach (var item in result) {
 				if (!this.CheckShikibetsuMoji(Char.ToUpper(item))) {
 					MessageBox.Show("使用できない文字があります。[" + item + "]", "識別情報入力");
@@ -847,7 +847,7 @@ namespace Legal.Sikibetu.Teikyou.VM {
 		}
 		private void ShowShikibetsuInputExecuted(object sender) {
 			if (!this.IsEditable) { return; }
-			ShikibetsuInputDialog dlg = new ShikibetsuInputDialog();
+			ShikibetsuInputAloneDialog dlg = new ShikibetsuInputAloneDialog();
 			var vm = new ShikibetsuInputVM(dlg, this);
 			dlg.DataContext = vm;
 			dlg.ShowDialog();
@@ -905,7 +905,7 @@ namespace Legal.Sikibetu.Teikyou.VM {
 			}
 		}
 		private void CashCopyExecuted(object sender) {
-			this._parent.CashData = this._data;
+			this._parent.CashData = this.GetCloneData();
 		}
 
 		/// <summary>

@@ -154,7 +154,7 @@ namespace Legal.Sikibetu.Teikyou.UI.BukkenControl
         }
 
         /// <summary>
-        /// Number boxes take at most two characters and have no IME or width check.
+        /// Number boxes take at most their MaxLength characters and have no IME or width check.
         /// </summary>
         private void TextBox_TextChanged_1(object sender, TextChangedEventArgs e)
         {
@@ -165,11 +165,11 @@ namespace Legal.Sikibetu.Teikyou.UI.BukkenControl
                 {
                     return;
                 }
-                if (tb.Text.Length >= 2)
+                if (tb.Text.Length >= tb.MaxLength)
                 {
-                    if (tb.Text.Length > 2)
+                    if (tb.Text.Length > tb.MaxLength)
                     {
-                        tb.Text = tb.Text.Substring(0, 2);
+                        tb.Text = tb.Text.Substring(0, tb.MaxLength);
                     }
                     if (e.Changes.Count > 0 && e.Changes.ElementAt(0).AddedLength == 1)
                     {
@@ -199,6 +199,8 @@ namespace Legal.Sikibetu.Teikyou.UI.BukkenControl
 
         private void PasswordBox_LostFocus(object sender, RoutedEventArgs e)
         {
+            PasswordBox pwb = sender as PasswordBox;
+            if (pwb != null && pwb.DataContext != null) pwb.DataContext.GetType().GetProperty("SikibetuInput" + pwb.Tag).SetValue(pwb.DataContext, pwb.Password, null);
             this._passwordValue = string.Empty;
         }
     }
