@@ -3,13 +3,10 @@ using System.ServiceModel.Syndication;
 
 using Legal;
 using Legal.Util.LXml;
-using Legal.Util.Xml;
 using Legal.Util.IO;
-using Legal.Util.Network;
 using Legal.LibComWrapper.PKI;
 using Legal.LibComWrapper;
 using Legal.Tokinet.DataModel;
-using Legal.Util.DataModel;
 using Legal.G2Bridge.G2ENV;
 
 namespace Legal.G2Bridge.Tokinet.DataModel

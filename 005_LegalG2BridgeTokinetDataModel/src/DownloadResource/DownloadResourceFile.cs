@@ -3,7 +3,6 @@ using System.IO;
 
 using Legal;
 using Legal.Util.LXml;
-using Legal.Util.Xml;
 using Legal.Util.IO;
 using Legal.LibComWrapper;
 using Legal.G2Bridge.G2ENV;

@@ -3,7 +3,6 @@ using System;
 using Legal;
 using Legal.G2Bridge;
 using Legal.Util;
-using Legal.Util.Messaging.Net;
 
 namespace Legal.Tokinet.ToukiOnline
 {

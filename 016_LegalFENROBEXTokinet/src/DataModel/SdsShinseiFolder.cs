@@ -12,7 +12,6 @@ using Legal.Util.IO;
 using Legal.FENROBEX.Tokinet.Extensions.RuleChecker;
 using Legal.FENROBEX.Tokinet.DataModel.Rule;
 using Legal.Util.Logging;
-using Legal.Util.Resources;
 using Legal.Util.Zip;
 namespace Legal.FENROBEX.Tokinet.DataModel{
 /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 
 using Legal.Util.Logging;
-using Legal.Util.Security;
 using Legal.Util;
 using System.Security.Cryptography;
 using Legal.TJSNavigator.Syougyou.Logic;
@@ -14,7 +13,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Threading;
 using System.Windows.Controls;
 using System.Windows;
-using Legal.Util.UI;
 
 namespace Legal.TokiGWAppLib.MOJOPS
 {

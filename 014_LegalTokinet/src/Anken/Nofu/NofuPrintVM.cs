@@ -5,7 +5,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 
 using Legal.Util;
-using Legal.Util.CI;
 using Legal.UI.Util.MVVM;
 using Legal.UI.Util.Print.Html;
 using Legal.G2Bridge.Tokinet.DataModel.WKICLogin;

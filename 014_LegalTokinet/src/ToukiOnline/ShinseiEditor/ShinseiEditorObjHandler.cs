@@ -7,7 +7,6 @@ using System.Windows;
 using System.Runtime.InteropServices;
 
 using Legal.Util;
-using Legal.Util.Collections;
 using Legal.Util.LXml;
 using Legal.Util.Logging;
 using Legal.FENROBEX.Tokinet.DataModel;

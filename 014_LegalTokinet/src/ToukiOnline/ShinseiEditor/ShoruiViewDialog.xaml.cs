@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Legal;
 using Legal.G2Bridge;
 using Legal.Util;
-using Legal.Util.Messaging.Net;
 
 namespace Legal.Tokinet.ToukiOnline.ShinseiEditor
 {

@@ -1,4 +1,3 @@
-using Legal.Util.Stream;
 using Legal.FENROBEX.Tokinet.DataModel;
 using Legal.Security.Crypto;
 

@@ -4,7 +4,6 @@ using Legal.ToukiJouhouService.DataModel;
 using System.ComponentModel;
 using Legal.ToukiJouhouService.Entity.Form;
 using Legal.Util;
-using Legal.Util.Security;
 using Legal.Util.Logging;
 using Legal.ToukiJouhouService.DataModel.ShoumenHanbetsu;
 using Legal.ToukiJouhouService.DataModel.OtsukisaiShoumenHanbetsu;

@@ -1,6 +1,5 @@
 using Legal.G2Bridge.Tokinet.DataModel;
 using Legal.UI.Util.MVVM;
-using Legal.Util.Windows.Forms;
 using System;
 using System.Collections.Generic;
 

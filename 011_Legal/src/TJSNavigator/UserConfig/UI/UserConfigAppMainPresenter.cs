@@ -3,7 +3,6 @@ using Legal.ToukiJouhouService.DataModel;
 using Legal.ToukiJouhouService.UI.Controls.TJSNavigator;
 using Legal.TJSNavigator.UI;
 using Legal.Util.Logging;
-using Legal.Util.MailUtil;
 using System;
 using System.Windows;
 
