@@ -26,6 +26,7 @@ namespace Legal.Security.Crypto
             { throw new ArgumentNullException("signatureElement"); }
 
             SignedXml sxml = new SignedXml(xdoc);
+            sxml.SafeCanonicalizationMethods.Add(SignedXml.XmlDsigXPathTransformUrl);
             sxml.LoadXml(signatureElement);
 
             _sxml = sxml;
@@ -76,7 +77,7 @@ namespace Legal.Security.Crypto
                 {
                     foreach (X509Certificate2 cert in GetCerts())
                     {
-                        bool isSigner = cert.PublicKey.Key.Equals(_signingKey);
+                        bool isSigner = cert.PublicKey.Key.ToXmlString(false) == _signingKey.ToXmlString(false);
                         if (isSigner)
                         {
                             return cert;
