@@ -30,6 +30,27 @@ namespace Legal.Tests
             "<Bukken><Syubetu>建物</Syubetu><HdoBangou>1234567890123</HdoBangou></Bukken>";
 
         [Fact]
+        public void StartChoosesTheProvisionContextAndItsRequestLoadsTheProperties()
+        {
+            var dir = MakeSession(TwoBukken);
+            var app = new LTSikibetuApp();
+            app.Init(new[] { "/folder=" + dir });
+            Assert.Equal(LTSikibetuActionType.Teikyou, app.ActionType);
+            Assert.Equal(dir, app.SessionPath);
+
+            var ctx = new TSJTeikyouRequestCtx(app.SessionPath);
+            var list = ctx.Collection.GetList();
+            Assert.Equal(new[] { "所在", "不動産番号" }, list.Select(d => d.BukkenKind));
+            Assert.Equal("1234567890123", list[1].HdoBangou);
+            Assert.All(list, d => Assert.Equal("甲野太郎", d.GimusyaSimei));
+            Assert.Equal("乙野花子,丙野次郎", list[0].KenrisyaSummaryStr);
+
+            var none = new LTSikibetuApp();
+            none.Init(new[] { "/Folder=" + Path.Combine(dir, "ExtSyorui") });
+            Assert.Equal(LTSikibetuActionType.None, none.ActionType);
+        }
+
+        [Fact]
         public void SavedRecordKeepsHashAndEncryptedIdAndFinishReportsTheCreatedOfferform()
         {
             var dir = MakeSession(TwoBukken);
