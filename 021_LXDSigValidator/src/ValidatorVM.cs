@@ -22,7 +22,7 @@ namespace LXDSigValidator
     {
         DateTime _validateTime;
         #region プロパティ
-        public Window ParetWindow { get; set; }
+        public Window ParetWindow { get { return _paretWindow as Window; } set { _paretWindow = value; } } object _paretWindow;
         /// <summary>
         /// IntPtr.Zero until ParetWindow is set. It is used as the owner of the certificate dialog.
         /// </summary>
