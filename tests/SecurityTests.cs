@@ -34,7 +34,7 @@ namespace Legal.Tests
             + "<CanonicalizationMethod Algorithm=\"http://www.w3.org/TR/2001/REC-xml-c14n-20010315\"/>"
             + "<SignatureMethod Algorithm=\"http://www.w3.org/2000/09/xmldsig#rsa-sha1\"/></SignedInfo><SignatureValue></SignatureValue></Signature>";
 
-        private static string NewTempDir()
+        internal static string NewTempDir()
         {
             var dir = Path.Combine(Path.GetTempPath(), "SecurityTests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -42,7 +42,7 @@ namespace Legal.Tests
         }
 
         // A self-signed RSA key pair saved as a PKCS#12 file.
-        private static string MakePfx(string dir, string password)
+        internal static string MakePfx(string dir, string password)
         {
             var random = new SecureRandom();
             var gen = new RsaKeyPairGenerator();
@@ -67,7 +67,7 @@ namespace Legal.Tests
             return pfx;
         }
 
-        private static void Sign(string indexRdf, IPkiKeyPairToken kpt)
+        internal static void Sign(string indexRdf, IPkiKeyPairToken kpt)
         {
             var doc = new LXDSigDocument();
             doc.Load(indexRdf);
@@ -92,7 +92,7 @@ namespace Legal.Tests
             return doc.VerifyAll();
         }
 
-        private static string WriteIndexRdf(string dir, string resources)
+        internal static string WriteIndexRdf(string dir, string resources)
         {
             var path = Path.Combine(dir, "index.rdf");
             File.WriteAllText(path, "<PackageResource><管理情報><申請番号></申請番号><到達時刻></到達時刻></管理情報>"
