@@ -1,0 +1,35 @@
+using System;
+
+namespace Legal.FENROBEX.Tokinet.WSClient
+{
+    /// <summary>
+    /// 電子証明書の有効性確認の結果
+    /// </summary>
+    public class TokinetCertVerifyResult
+    {
+        private WSDLProxy.certificateVerificationResponse _response;
+        private DateTime? _verifyDate;
+
+        public TokinetCertVerifyResult(WSDLProxy.certificateVerificationResponse response, DateTime? verifyDate)
+        {
+            _response = response;
+            _verifyDate = verifyDate;
+        }
+
+        /// <summary>
+        /// 検証結果コード (0 が有効。WsCertVerifyResultCode)
+        /// </summary>
+        public int VerifyResult
+        {
+            get { return _response.verifyResult; }
+        }
+
+        /// <summary>
+        /// 確認日時 (サービスの応答の Date ヘッダー。ないときは null)
+        /// </summary>
+        public DateTime? VerifyDate
+        {
+            get { return _verifyDate; }
+        }
+    }
+}
