@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 
 using Legal.Sikibetu.Teikyou;
+using Legal.Util;
 
 namespace Legal.Sikibetu
 {
@@ -41,16 +42,7 @@ namespace Legal.Sikibetu
         /// </summary>
         public void Init(string[] args)
         {
-            if (args == null || args.Length < 1)
-            {
-                _appStartupArgs = new string[] { };
-            }
-            else
-            {
-                _appStartupArgs = args;
-            }
-
-            _sessionPath = GetAppStartupArgValue("/Folder");
+            _sessionPath = AppStartupArgs.GetValue(args, "/Folder");
             _actionType = LTSikibetuActionType.None;
             _appCtx = null;
             if (string.IsNullOrEmpty(_sessionPath))
@@ -125,30 +117,5 @@ namespace Legal.Sikibetu
             }
         }
         private LTSikibetuAppCtx _appCtx;
-
-        private string[] _appStartupArgs = new string[] { };
-
-        /// <summary>
-        /// 引数から "/名前=値" の値を返します（名前は大文字小文字を区別せず前方一致、なければ空文字）。
-        /// </summary>
-        private string GetAppStartupArgValue(string paramName)
-        {
-            foreach (string curParam in _appStartupArgs)
-            {
-                if (curParam == null)
-                {
-                    continue;
-                }
-                if (curParam.StartsWith(paramName, StringComparison.OrdinalIgnoreCase))
-                {
-                    int idx = curParam.IndexOf('=');
-                    if (idx > 0)
-                    {
-                        return curParam.Substring(idx + 1);
-                    }
-                }
-            }
-            return string.Empty;
-        }
     }
 }

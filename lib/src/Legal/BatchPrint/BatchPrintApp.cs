@@ -5,6 +5,7 @@ using System.Xml.Linq;
 
 using Legal.Tokinet.Anken.HtmlPrint;
 using Legal.UI.Util.Print.Html;
+using Legal.Util;
 
 namespace Legal.BatchPrint
 {
@@ -14,11 +15,6 @@ namespace Legal.BatchPrint
     /// </summary>
     public class BatchPrintApp
     {
-        /// <summary>
-        /// AppStartupArgs
-        /// </summary>
-        private string[] _appStartupArgs = new string[] { };
-
         /// <summary>
         /// 起動
         /// </summary>
@@ -45,11 +41,7 @@ namespace Legal.BatchPrint
         /// </summary>
         public void LoadSessionFile(string[] args, List<HtmlPrintItem> items)
         {
-            if (args != null)
-            {
-                _appStartupArgs = args;
-            }
-            string sessionFileName = GetAppStartupArgValue("/SessionFile");
+            string sessionFileName = AppStartupArgs.GetValue(args, "/SessionFile");
             if (!File.Exists(sessionFileName))
             {
                 throw new FileNotFoundException(string.Format("セッションファイル({0})が存在しません", sessionFileName), sessionFileName);
@@ -69,30 +61,6 @@ namespace Legal.BatchPrint
                 }
                 items.Add(item);
             }
-        }
-
-        /// <summary>
-        /// _appStartupArgs から特定のパラメータに一致する引数を調べ、イコール以降を返します。
-        /// 見つからなければ空文字列を返します。
-        /// </summary>
-        private string GetAppStartupArgValue(string paramName)
-        {
-            foreach (string curParam in _appStartupArgs)
-            {
-                if (curParam == null)
-                {
-                    continue;
-                }
-                if (curParam.StartsWith(paramName, StringComparison.OrdinalIgnoreCase))
-                {
-                    int idx = curParam.IndexOf('=');
-                    if (idx > 0)
-                    {
-                        return curParam.Substring(idx + 1);
-                    }
-                }
-            }
-            return string.Empty;
         }
     }
 }
