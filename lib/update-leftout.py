@@ -37,7 +37,7 @@ for it in range(80):
     if not errs:
         print(f'green after {it} rounds; {len(left)} files left out'); break
     new, own = 0, []
-    for e in errs:
+    for e in sorted(errs, key=lambda e: (e.group(1), int(e.group(2)), int(e.group(3)), e.group(5))):
         f = e.group(1)
         if not f.startswith('/'): f = os.path.join(libdir, f)
         f = os.path.relpath(os.path.abspath(f), libdir)
