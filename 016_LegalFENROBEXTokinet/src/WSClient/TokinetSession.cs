@@ -5,6 +5,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
+using System.ServiceModel.Security;
 using Legal.FENROBEX.Tokinet.DataModel;
 using Legal.FENROBEX.Tokinet.WSDLProxy;
 
@@ -38,18 +39,44 @@ namespace Legal.FENROBEX.Tokinet.WSClient
         }
 
         /// <summary>
+        /// 申請者情報 (ログインした申請者の氏名・氏名カナ) の取得
+        /// </summary>
+        public TokinetShinseishaJoho RetrieveShinseishaJoho()
+        {
+            return Call(() => new TokinetShinseishaJoho(GetKyotsuClient().retrieveShinseishaJoho()));
+        }
+
+        /// <summary>
         /// 電子証明書 (DER) の有効性確認
         /// </summary>
         public TokinetCertVerifyResult VerifyCertificate(byte[] certificate)
         {
+            return Call(() => new TokinetCertVerifyResult(GetKyotsuClient().verifyCertificate(certificate), _responseDate.LastDate));
+        }
+
+        /// <summary>
+        /// サービスを呼びます。通信の例外は TokinetWSExceptionFactory が認証エラー・利用不可の例外にします。
+        /// </summary>
+        private T Call<T>(Func<T> call)
+        {
             try
             {
-                certificateVerificationResponse response = GetKyotsuClient().verifyCertificate(certificate);
-                return new TokinetCertVerifyResult(response, _responseDate.LastDate);
+                return call();
             }
             catch (CommunicationException ex)
             {
                 TokinetWSExceptionFactory.HandleCommunicationException(ex, _userName);
+                throw;
+            }
+            catch (WebException ex)
+            {
+                // Mono の WCF は HTTP のエラー応答を WebException のまま投げます。.NET Framework の WCF と同じく
+                // 401 は MessageSecurityException、ほかは CommunicationException に包んで渡します。
+                HttpWebResponse response = ex.Response as HttpWebResponse;
+                CommunicationException wrapped = response != null && response.StatusCode == HttpStatusCode.Unauthorized
+                    ? new MessageSecurityException(ex.Message, ex)
+                    : new CommunicationException(ex.Message, ex);
+                TokinetWSExceptionFactory.HandleCommunicationException(wrapped, _userName);
                 throw;
             }
         }

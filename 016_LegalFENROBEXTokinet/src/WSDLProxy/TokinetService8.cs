@@ -1,10 +1,10 @@
 namespace Legal.FENROBEX.Tokinet.WSDLProxy {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveJuryoJohoResponse", WrapperNamespace="http://ws.reception.tokinet.fenrobex.go.jp/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveJuryoJohoResponse", WrapperNamespace="http://ws.reception.tokinet.moj.go.jp/", IsWrapped=true)]
     public class retrieveJuryoJohoResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.fenrobex.go.jp/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.moj.go.jp/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public juryoJohoResponse @return;
         
@@ -18,14 +18,14 @@ namespace Legal.FENROBEX.Tokinet.WSDLProxy {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveOshiraseTempu", WrapperNamespace="http://ws.reception.tokinet.fenrobex.go.jp/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveOshiraseTempu", WrapperNamespace="http://ws.reception.tokinet.moj.go.jp/", IsWrapped=true)]
     public class retrieveOshiraseTempuRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.fenrobex.go.jp/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.moj.go.jp/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string shinseiBango;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.fenrobex.go.jp/", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.moj.go.jp/", Order=1)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int oshiraseTsuban;
         
@@ -40,10 +40,10 @@ namespace Legal.FENROBEX.Tokinet.WSDLProxy {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveOshiraseTempuResponse", WrapperNamespace="http://ws.reception.tokinet.fenrobex.go.jp/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="retrieveOshiraseTempuResponse", WrapperNamespace="http://ws.reception.tokinet.moj.go.jp/", IsWrapped=true)]
     public class retrieveOshiraseTempuResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.fenrobex.go.jp/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.reception.tokinet.moj.go.jp/", Order=0)]
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="base64Binary")]
         public byte[] @return;
         
