@@ -41,22 +41,36 @@ namespace Legal.Tests
             return dir;
         }
 
-        // A self-signed RSA key pair saved as a PKCS#12 file.
-        internal static string MakePfx(string dir, string password)
+        // An RSA key pair and its certificate, self-signed unless an issuer's certificate and key are given.
+        internal static Org.BouncyCastle.X509.X509Certificate MakeCert(string subject, out AsymmetricCipherKeyPair pair,
+            Org.BouncyCastle.X509.X509Certificate issuer = null, AsymmetricKeyParameter issuerKey = null)
         {
             var random = new SecureRandom();
             var gen = new RsaKeyPairGenerator();
             gen.Init(new KeyGenerationParameters(random, 2048));
-            AsymmetricCipherKeyPair pair = gen.GenerateKeyPair();
-            var name = new X509Name("CN=署名者テスト");
+            pair = gen.GenerateKeyPair();
+            var name = new X509Name(subject);
             var cg = new X509V3CertificateGenerator();
-            cg.SetSerialNumber(BigInteger.One);
-            cg.SetIssuerDN(name);
+            cg.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
+            cg.SetIssuerDN(issuer == null ? name : issuer.SubjectDN);
             cg.SetSubjectDN(name);
             cg.SetNotBefore(DateTime.UtcNow.AddDays(-1));
             cg.SetNotAfter(DateTime.UtcNow.AddYears(1));
             cg.SetPublicKey(pair.Public);
-            var cert = cg.Generate(new Asn1SignatureFactory("SHA256WithRSA", pair.Private, random));
+            if (issuer == null)
+            {
+                cg.AddExtension(X509Extensions.BasicConstraints, true, new BasicConstraints(true));
+            }
+            return cg.Generate(new Asn1SignatureFactory("SHA256WithRSA", issuerKey ?? pair.Private, random));
+        }
+
+        // A key pair saved as a PKCS#12 file; its certificate is self-signed unless an issuer is given.
+        internal static string MakePfx(string dir, string password,
+            Org.BouncyCastle.X509.X509Certificate issuer = null, AsymmetricKeyParameter issuerKey = null)
+        {
+            var random = new SecureRandom();
+            AsymmetricCipherKeyPair pair;
+            var cert = MakeCert("CN=署名者テスト", out pair, issuer, issuerKey);
             var store = new Pkcs12StoreBuilder().Build();
             store.SetKeyEntry("key", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(cert) });
             var pfx = Path.Combine(dir, "signer.p12");
