@@ -36,7 +36,7 @@ namespace TokinetStandIn
     }
 
     /// <summary>
-    /// Web サービスの代わりのサーバー。操作は要求本体の要素名 (サービスの名前空間) で Operations から選びます。
+    /// Web サービスの代わりのサーバー。操作は要求本体の要素名 (サービスの名前空間) で _operations から選びます。
     /// どの操作も Basic 認証 (データフォルダーの users.xml) を通ったときだけ呼ばれ、通らなければ 401 です。
     /// </summary>
     public class TokinetServer : IDisposable
@@ -52,7 +52,7 @@ namespace TokinetStandIn
         /// <summary>
         /// 操作名 → 処理。後の操作はここに足します。
         /// </summary>
-        public readonly Dictionary<string, Func<ServerCall, XElement>> Operations = new Dictionary<string, Func<ServerCall, XElement>>
+        private readonly Dictionary<string, Func<ServerCall, XElement>> _operations = new Dictionary<string, Func<ServerCall, XElement>>
         {
             { "retrieveShinseishaJoho", ShinseiKyotsuService.RetrieveShinseishaJoho },
             { "verifyCertificate", ShinseiKyotsuService.VerifyCertificate },
@@ -150,7 +150,7 @@ namespace TokinetStandIn
             }
             XElement request = envelope == null ? null : envelope.Root.Element(SoapNs + "Body").Elements().FirstOrDefault();
             Func<ServerCall, XElement> operation;
-            if (request == null || request.Name.Namespace != Ns || !Operations.TryGetValue(request.Name.LocalName, out operation))
+            if (request == null || request.Name.Namespace != Ns || !_operations.TryGetValue(request.Name.LocalName, out operation))
             {
                 Send(context.Response, 500, Fault("unknown operation " + (request == null ? "" : request.Name.ToString())));
                 return;
