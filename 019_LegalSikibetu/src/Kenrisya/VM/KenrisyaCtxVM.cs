@@ -4,7 +4,6 @@ using System.Windows;
 
 using Legal.UI.Util.MVVM;
 using Legal.Sikibetu.Kenrisya.Model;
-using Legal.Kinkou.Model;
 using Legal.Util;
 
 namespace Legal.Sikibetu.Kenrisya.VM

@@ -6,12 +6,14 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
 
+using Legal.G2Bridge.G2ENV;
+using Legal.Sikibetu.Kenrisya.Model;
 using Legal.Sikibetu.Teikyou.Model;
 
 namespace Legal.Sikibetu.Util.Private
 {
     /// <summary>
-    /// 登記識別情報の共通処理（和暦、ハッシュ、外字を許す比較、提供様式(offerform)の読み書き）
+    /// 登記識別情報の共通処理（和暦、ハッシュ、外字を許す比較、提供様式・届出・権利者特定情報の読み書き）
     /// </summary>
     public static class SikibetuUtil
     {
@@ -83,6 +85,27 @@ namespace Legal.Sikibetu.Util.Private
         public static string GetGlobalDateTime(DateTime dt, string format)
         {
             return dt.ToString(format, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 日時を14桁の文字列（yyyyMMddHHmmss）にします。
+        /// </summary>
+        public static string GetDateTimeStrDateAndTime(DateTime dt)
+        {
+            return GetGlobalDateTime(dt, "yyyyMMddHHmmss");
+        }
+
+        /// <summary>
+        /// 14桁の日時（yyyyMMddHHmmss）を "yyyy/MM/dd HH:mm:ss" にします。変換できなければそのまま返します。
+        /// </summary>
+        public static string DateStrToNormalDateFormat(string datestr)
+        {
+            DateTime dt;
+            if (!DateTime.TryParseExact(datestr, "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
+            {
+                return datestr;
+            }
+            return GetGlobalDateTime(dt, "yyyy/MM/dd HH:mm:ss");
         }
 
         private static string ToHankakuDigits(string str)
@@ -209,26 +232,7 @@ namespace Legal.Sikibetu.Util.Private
             {
                 data.SakuseiDate = GetGlobalDateTime(DateTime.Now, "yyyyMMdd");
             }
-            XmlDocument doc = new XmlDocument();
-            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
-            XmlElement root = doc.CreateElement(OfferRoot);
-            doc.AppendChild(root);
-            foreach (string[] item in OfferItems(data))
-            {
-                XmlNode parent = root;
-                string[] names = item[0].Split('/');
-                for (int i = 0; i < names.Length; i++)
-                {
-                    XmlNode child = parent.SelectSingleNode(names[i]);
-                    if (child == null || i == names.Length - 1)
-                    {
-                        child = parent.AppendChild(doc.CreateElement(names[i]));
-                    }
-                    parent = child;
-                }
-                parent.InnerText = item[1] ?? string.Empty;
-            }
-            ShikibetsuXMLFormatter.Instance.CreateToFile(doc, path);
+            CreateForm(OfferRoot, OfferItems(data), path);
         }
 
         /// <summary>
@@ -236,28 +240,12 @@ namespace Legal.Sikibetu.Util.Private
         /// </summary>
         public static TSJTeikyouData LoadOfferform(string path)
         {
-            XmlDocument doc = new XmlDocument();
-            doc.XmlResolver = null;
-            try
-            {
-                doc.Load(path);
-            }
-            catch
-            {
-                return null;
-            }
-            XmlElement root = doc.DocumentElement;
-            if (root == null || root.Name != OfferRoot)
-            {
-                return null;
-            }
             TSJTeikyouData data = new TSJTeikyouData();
-            string[][] items = OfferItems(data);
-            string[] values = new string[items.Length];
-            for (int i = 0; i < items.Length; i++)
+            bool signed;
+            string[] values = LoadForm(path, OfferRoot, OfferItems(data), out signed);
+            if (values == null)
             {
-                XmlNode node = root.SelectSingleNode(items[i][0]);
-                values[i] = (node == null) ? string.Empty : node.InnerText;
+                return null;
             }
             data.Mokuteki = values[0];
             data.GimusyaJuusyo = values[1];
@@ -284,8 +272,184 @@ namespace Legal.Sikibetu.Util.Private
             data.WorkPath = Path.GetDirectoryName(dir);
             data.ExtFile = Path.GetFileName(path);
             data.IsCreated = true;
-            data.IsSigned = doc.GetElementsByTagName("Signature", SignatureNS).Count > 0;
+            data.IsSigned = signed;
             return data;
+        }
+        #endregion
+
+        #region 識別情報通知取得用届出(claimform)・権利者特定情報(rightspecific)
+
+        private const string ClaimRoot = "識別情報要求情報";
+        private const string RightRoot = "権利者特定情報";
+
+        private static string[][] ClaimItems(TSJTodokedeData d)
+        {
+            return new string[][]
+            {
+                new string[] { "権利者/住所", d.KeinrisyaJuusyo },
+                new string[] { "権利者/氏名", d.KenrisyaSimei },
+                new string[] { "権利者/生年月日", d.KenrisyaBirthDate },
+                new string[] { "公開鍵", d.PublicKey },
+                new string[] { "作成日時", d.ExtCreateDate },
+            };
+        }
+
+        private static string[][] RightItems(TSJTokuteiFileData d)
+        {
+            return new string[][]
+            {
+                new string[] { "権利者/住所", d.KenrisyaJuusyo },
+                new string[] { "権利者/氏名", d.KenrisyaSimei },
+                new string[] { "権利者/生年月日", d.KenrisyaBirthDate },
+                new string[] { "権利者識別", d.KenrisyaSikibetu },
+                new string[] { "作成日時", d.ExtCreateDate },
+            };
+        }
+
+        /// <summary>
+        /// 識別情報通知取得用届出を書き出します（公開鍵を含み、秘密鍵は含みません）。作成日時が空ならば今を入れ、作成済にします。
+        /// </summary>
+        public static void CreateClaimform(TSJTodokedeData data, string path)
+        {
+            if (string.IsNullOrEmpty(data.ExtCreateDate))
+            {
+                data.ExtCreateDate = GetDateTimeStrDateAndTime(DateTime.Now);
+            }
+            CreateForm(ClaimRoot, ClaimItems(data), path);
+            data.IsCreated = true;
+        }
+
+        /// <summary>
+        /// 権利者特定情報を書き出します。作成日時が空ならば今を入れ、作成済にします。
+        /// </summary>
+        public static void CreateRightspecific(TSJTokuteiFileData data, string path)
+        {
+            if (string.IsNullOrEmpty(data.ExtCreateDate))
+            {
+                data.ExtCreateDate = GetDateTimeStrDateAndTime(DateTime.Now);
+            }
+            CreateForm(RightRoot, RightItems(data), path);
+            data.IsCreated = true;
+        }
+
+        /// <summary>
+        /// 識別情報通知取得用届出を読み込みます。読めなければ null。
+        /// </summary>
+        public static TSJTodokedeData LoadClaimform(string path)
+        {
+            TSJTodokedeData data = new TSJTodokedeData();
+            string[] values = LoadForm(path, ClaimRoot, ClaimItems(data), out data.IsSigned);
+            if (values == null)
+            {
+                return null;
+            }
+            data.KeinrisyaJuusyo = values[0];
+            data.KenrisyaSimei = values[1];
+            data.KenrisyaBirthDate = values[2];
+            data.PublicKey = values[3];
+            data.ExtCreateDate = values[4];
+            data.ExtFile = Path.GetFileName(path);
+            data.IsCreated = true;
+            return data;
+        }
+
+        /// <summary>
+        /// 権利者特定情報を読み込みます。読めなければ null。
+        /// </summary>
+        public static TSJTokuteiFileData LoadRightspecific(string path)
+        {
+            TSJTokuteiFileData data = new TSJTokuteiFileData();
+            string[] values = LoadForm(path, RightRoot, RightItems(data), out data.IsSigned);
+            if (values == null)
+            {
+                return null;
+            }
+            data.KenrisyaJuusyo = values[0];
+            data.KenrisyaSimei = values[1];
+            data.KenrisyaBirthDate = values[2];
+            data.KenrisyaSikibetu = values[3];
+            data.ExtCreateDate = values[4];
+            data.ExtFile = Path.GetFileName(path);
+            data.IsCreated = true;
+            return data;
+        }
+        #endregion
+
+        #region 様式の読み書き
+
+        /// <summary>
+        /// 様式を書き出します。項目のパス（"親/子"）どおりに要素を作ります。
+        /// </summary>
+        private static void CreateForm(string rootName, string[][] items, string path)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", null));
+            XmlElement root = doc.CreateElement(rootName);
+            doc.AppendChild(root);
+            foreach (string[] item in items)
+            {
+                XmlNode parent = root;
+                string[] names = item[0].Split('/');
+                for (int i = 0; i < names.Length; i++)
+                {
+                    XmlNode child = parent.SelectSingleNode(names[i]);
+                    if (child == null || i == names.Length - 1)
+                    {
+                        child = parent.AppendChild(doc.CreateElement(names[i]));
+                    }
+                    parent = child;
+                }
+                parent.InnerText = item[1] ?? string.Empty;
+            }
+            ShikibetsuXMLFormatter.Instance.CreateToFile(doc, path);
+        }
+
+        /// <summary>
+        /// 様式の項目の値を、項目の順に読み込みます。読めないか、ルート要素が違えば null。
+        /// </summary>
+        private static string[] LoadForm(string path, string rootName, string[][] items, out bool signed)
+        {
+            signed = false;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            try
+            {
+                doc.Load(path);
+            }
+            catch
+            {
+                return null;
+            }
+            XmlElement root = doc.DocumentElement;
+            if (root == null || root.Name != rootName)
+            {
+                return null;
+            }
+            string[] values = new string[items.Length];
+            for (int i = 0; i < items.Length; i++)
+            {
+                XmlNode node = root.SelectSingleNode(items[i][0]);
+                values[i] = (node == null) ? string.Empty : node.InnerText;
+            }
+            signed = doc.GetElementsByTagName("Signature", SignatureNS).Count > 0;
+            return values;
+        }
+
+        /// <summary>
+        /// 表示用スタイルシート（ダウンロードした様式リソース）のフォルダ。未設定ならば申請書様式のローカルフォルダ。
+        /// </summary>
+        public static string YousikiFolder { get; set; }
+
+        /// <summary>
+        /// 表示用スタイルシートのフォルダ
+        /// </summary>
+        public static string SikibetuYousikiFolder()
+        {
+            if (string.IsNullOrEmpty(YousikiFolder))
+            {
+                YousikiFolder = G2ConnectionPath.DownloadResourceYoshikiLocalPath;
+            }
+            return YousikiFolder;
         }
         #endregion
     }
