@@ -95,14 +95,14 @@ namespace Legal.Sikibetu.ExportData.Model
                 {
                     var stylesheetpath = Path.Combine(_StyleSheetDir, "ad0101Display.xsl");
                     var info = new ExportTodokedeInfo();
-                    info.Load(extfile, stylesheetpath);
+                    info.Load(srcfilepath, stylesheetpath);
                     _List.Add(info);
                 }
                 else if (extfile.Contains("rightspecific"))                   // 登記特定ファイルの組み立て
                 {
                     var stylesheetpath = Path.Combine(_StyleSheetDir, "ad0301Display.xsl");
                     var info = new ExportTokuteiFileInfo();
-                    info.Load(extfile, stylesheetpath);
+                    info.Load(srcfilepath, stylesheetpath);
                     _List.Add(info);
                 }
             }
