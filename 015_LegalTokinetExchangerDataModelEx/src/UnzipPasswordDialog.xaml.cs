@@ -30,6 +30,10 @@ namespace Legal.Tokinet.Exchanger.DataModel.Exchange
         protected virtual void OnSetPassword()
         {
             var vm = this.DataContext as ZipPasswordVM;
+            if ( vm != null )
+            {
+                vm.Password1 = this.pwdBox.Password;
+            }
         }
 
         #region （デザイン用コンストラクタ）
@@ -50,6 +54,7 @@ namespace Legal.Tokinet.Exchanger.DataModel.Exchange
         {
             // Setting DialogResult closes the dialog. Closing it any other way leaves the result
             // unset or false, which the caller treats as cancel.
+            OnSetPassword();
             this.DialogResult = true;
         }
     }

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Legal.IO;
-using Legal.XML;
+using Legal.Tokinet.Exchanger.DataModel.Exchange;
 using System.Xml.Linq;
 
 namespace Legal.FENROBEX.Tokinet.DataModel.Exchange
