@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 """Recompute lib/LegalLib.csproj's LeftOut list: start with every part file in, build, leave out each file
 that fails, repeat until green. Usage (from the repo root): python3 lib/update-leftout.py
-Reasons are derived from each file's first error, except entries whose reason starts with "second copy" (kept by hand).
+Reasons are derived from each file's first error, except entries whose reason starts with "second copy" or "stays out"
+(kept by hand: files the README names as left out for good).
 Errors in lib/src, stubs or apps files are never left out: they are printed and the script stops."""
 import re, subprocess, sys, os, collections
 root = os.path.abspath(sys.argv[1] if len(sys.argv) > 1 else '.')
@@ -9,7 +10,7 @@ libdir = os.path.join(root, 'lib')
 csproj = os.path.join(libdir, 'LegalLib.csproj')
 proj = open(csproj, encoding='utf-8').read()
 old = dict(re.findall(r'<LeftOut Include="([^"]+)" Reason="([^"]*)" />', proj))
-left = collections.OrderedDict((f, r) for f, r in old.items() if r.startswith('second copy'))  # pinned by hand
+left = collections.OrderedDict((f, r) for f, r in old.items() if r.startswith(('second copy', 'stays out')))  # pinned by hand
 errre = re.compile(r'^(.*?)\((\d+),(\d+)\): error (\w+): (.*?)(?: \[.*)?$')
 def reason(code, msg):
     m = re.search(r"The type or namespace name '([^']+)' does not exist in the namespace '([^']+)'", msg)
