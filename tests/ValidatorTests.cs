@@ -56,6 +56,21 @@ namespace Legal.Tests
             Assert.Contains("署名者　　　　：CN=署名者テスト", vm.HtmlData);
         }
 
+        // 印刷: a validator started with a request hands the print its request's page settings (the margins, in inches, as
+        // the browser's page setup takes them); without a request (/TargetFile) it hands on none and the browser prints as set.
+        [Fact]
+        public void PrintSettingsOfARequestCarryItsMargins()
+        {
+            var vm = new ValidatorVM();
+            vm.Request = new ValidateRequest();
+            var settings = vm.PageSettings;
+            Assert.Equal(new[] { "0.70866", "1.18110", "0.70866", "0.39370" },
+                new[] { settings.MarginLeft, settings.MarginTop, settings.MarginRight, settings.MarginBottom });
+            Assert.Equal(string.Empty, settings.Header);
+
+            Assert.Null(new ValidatorVM().PageSettings);
+        }
+
         [Fact]
         public void ChangedSignedPartIsInvalid()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Legal.UI.Util.MVVM;
+using Legal.UI.Util.Print.Html;
 using Legal.Util.LXml;
 using Legal.G2Bridge.Tokinet.DataModel.Anken;
 
@@ -10,7 +11,7 @@ namespace LXDSigValidator
     /// <summary>
     /// 提出データ作成リクエスト
     /// </summary>
-    public class ValidateRequest : VMBase
+    public class ValidateRequest : VMBase, IHtmlPageSettings
     {
         #region フィールド
 

@@ -9,6 +9,7 @@ using Legal.Security.Crypto;
 using Legal.Util;
 using Legal.Util.Logging;
 using Legal.UI.Util.MVVM;
+using Legal.UI.Util.Print.Html;
 using Legal.FENROBEX.Tokinet.WSClient;
 using Legal.FENROBEX.Tokinet.DataModel;
 
@@ -29,6 +30,10 @@ namespace LXDSigValidator
         public IntPtr WindowHandle { get { return ( this.ParetWindow != null ) ? ( new System.Windows.Interop.WindowInteropHelper( this.ParetWindow ).Handle ) : IntPtr.Zero; } }
         public string FileName { get; set; }
         public ValidateRequest Request { get; set; }
+        /// <summary>
+        /// 報告書の印刷設定：依頼（Request）のヘッダー、フッター、余白。依頼がなければ null（ブラウザの設定のまま印刷）。
+        /// </summary>
+        public IHtmlPageSettings PageSettings { get { return this.Request; } }
         #endregion
         #region 署名検証
         /// <summary>

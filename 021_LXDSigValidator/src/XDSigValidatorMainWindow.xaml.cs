@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
+using Legal.UI.Util.Print.Html;
 
 namespace LXDSigValidator
 {
@@ -14,8 +15,18 @@ namespace LXDSigValidator
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 依頼の印刷設定（印刷中に使われるので、画面を閉じるときに元に戻す）
+        /// </summary>
+        private IDisposable _pageSetup;
+
         private void PrintMenu_Click( object sender, RoutedEventArgs e )
         {
+            var settings = ( (ValidatorVM)this.DataContext ).PageSettings;
+            if( settings != null && _pageSetup == null )
+            {
+                _pageSetup = HtmlPageSetup.Apply( settings );
+            }
             browser.Print( true );
         }
 
@@ -39,6 +50,10 @@ namespace LXDSigValidator
         private void Window_Closed( object sender, EventArgs e )
         {
             browser.Dispose();
+            if( _pageSetup != null )
+            {
+                _pageSetup.Dispose();
+            }
         }
     }
 }
