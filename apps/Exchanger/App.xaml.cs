@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 namespace Legal.Tokinet.Exchanger
@@ -11,7 +12,16 @@ namespace Legal.Tokinet.Exchanger
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
-            _returnValue = new ExchangerApp().Run(e.Args);
+            try
+            {
+                _returnValue = new ExchangerApp().Run(e.Args);
+            }
+            catch (Exception ex)
+            {
+                // セッションファイルが読めない・書けないとき（結果は書き戻せません）
+                MessageBox.Show("エラー：" + ex.Message);
+                _returnValue = ExchangerApp.StateError;
+            }
             this.Shutdown();
         }
 
