@@ -13,7 +13,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel
     /// </summary>
     public class AnkenShoriJokyoGuard
     {
-        KVStringSet _extra = new MOJ.Tokinet.DataModel.KVStringSet();
+        KVStringSet _extra = new KVStringSet();
         /// <summary>
         /// 拡張要素のKeyValueSetです
         /// </summary>

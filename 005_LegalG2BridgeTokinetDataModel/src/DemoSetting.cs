@@ -50,7 +50,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel
         {
             get
             {
-                return TokinetDemoSetting.GetLegalMojURL();
+                return TokinetDemoSetting.GetLegalFenrobexURL();
             }
         }
 

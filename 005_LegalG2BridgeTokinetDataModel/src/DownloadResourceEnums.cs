@@ -6,7 +6,6 @@ using Legal.Util.LXml;
 using Legal.Util.IO;
 using Legal.LibComWrapper.PKI;
 using Legal.LibComWrapper;
-using Legal.Tokinet.DataModel;
 using Legal.G2Bridge.G2ENV;
 
 namespace Legal.G2Bridge.Tokinet.DataModel

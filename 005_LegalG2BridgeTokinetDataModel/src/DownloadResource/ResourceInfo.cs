@@ -61,7 +61,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel.DownloadResource
         /// Each site type gets its own subfolder under the shared site paths, so their files, all
         /// named site_information.csv, do not collide. Non-site types throw.
         /// </summary>
-        private static string GetSiteSubFolderName(DownloadResourceType resourceType)
+        internal static string GetSiteSubFolderName(DownloadResourceType resourceType)
         {
             switch( resourceType)
             {

@@ -27,7 +27,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel.DownloadResource
     {
       get
       {
-        if (null == _hoshuID && !G2ENV.LglTopicsService.Instance.IsNikon)
+        if (null == _hoshuID && !G2ENV.LglTopicsService.Instance.IsBellerio)
         {
           // load from LglOpLic.xml
           UserLic ul = null;
@@ -86,7 +86,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel.DownloadResource
       }
       set
       {
-        if (!G2ENV.LglTopicsService.Instance.IsNikon)
+        if (!G2ENV.LglTopicsService.Instance.IsBellerio)
         {
           long lhoshuID = 0;
           if (string.IsNullOrEmpty(value) || long.TryParse(value, out lhoshuID))

@@ -11,20 +11,12 @@ namespace Legal.FENROBEX.Tokinet.DataModel
     /// 添付する様式（offerform、claimform など）そのものに付ける XML 署名の文書。
     /// 文書全体を対象にした enveloped 署名を、ルート要素の最後に付けます。
     /// </summary>
-    public class SdsDIGSignatureDoc : LXDSigDocument
+    public class SdsDIGSignatureDoc : SdsXDSigDocument
     {
         /// <summary>
-        /// 署名が付いているか
+        /// 文書全体への enveloped 署名を加えます。
         /// </summary>
-        public bool HasSign()
-        {
-            return this.GetSignatureNodeCount() > 0;
-        }
-
-        /// <summary>
-        /// 鍵で文書に署名します（保存は Save で行います）。
-        /// </summary>
-        public void Sign(IPkiKeyPairToken kpToken)
+        protected override void OnAddSign(IPkiKeyPairToken kpToken)
         {
             if (kpToken == null)
             {

@@ -10,7 +10,6 @@ using System.ServiceModel.Security;
 using System.ServiceModel.Channels;
 using Legal.Security.Crypto;
 using Legal.Util.LXml;
-using Legal.Security.Crypto.XmlService;
 
 namespace Legal.FENROBEX.Tokinet.DataModel
 {

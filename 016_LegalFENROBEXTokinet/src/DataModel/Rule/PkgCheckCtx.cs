@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Legal.FENROBEX.Tokinet.Extensions;
 using Legal.FENROBEX.Tokinet.DataModel;
-using Legal.FENROBEX.Tokinet.Extensions.RuleChecker;
 using Legal.Util.Logging;
 namespace Legal.FENROBEX.Tokinet.DataModel.Rule{
 /// <summary>

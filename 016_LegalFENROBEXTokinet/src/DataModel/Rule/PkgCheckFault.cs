@@ -1,5 +1,4 @@
 using System;
-using Legal.FENROBEX.Tokinet.Extensions.RuleChecker;
 using Legal.FENROBEX.Tokinet.DataModel;
 namespace Legal.FENROBEX.Tokinet.DataModel.Rule{
 /// <summary>

@@ -1,4 +1,3 @@
-using Legal.FENROBEX.Tokinet.Extensions.RuleChecker;
 using Legal.FENROBEX.Tokinet.DataModel;
 namespace Legal.FENROBEX.Tokinet.DataModel.Rule {
 /// <summary>

@@ -31,7 +31,7 @@ namespace Legal.FENROBEX.Tokinet.DataModel.Rule {
             {
                 DaihyoTetsuzukiInfo info = DaihyoTetsuzukiInfo.Get(ctx.ShinseiFolder.TetsuzukiID);
                 // The same flag drives both the document-text check and the attachment-name check.
-                bool isHoumu = info.GyomuKubun == Kubun4Shinsei.Houmu;
+                bool isHoumu = info.GyomuKubun == ShinseiGyomuKubun.Houmu;
 
                 CharCheckResult result = CharCheckUtil.CheckShinseishoXml(ctx.ShinseiFolder.Shinseisho.Document.DocumentElement.InnerText, isHoumu);
                 if (!result.IsOk)

@@ -28,6 +28,14 @@ namespace Legal.G2Bridge.G2ENV
         }
 
         /// <summary>
+        /// リソースのダウンロードの接続設定ファイル
+        /// </summary>
+        public static string RequestConfigFilePath
+        {
+            get { return SymbolMap.Instance.GetEvalString(@"$(LglLcRootDir)ClientConfig\Mihariban\RequestConfig.xml"); }
+        }
+
+        /// <summary>
         /// 案件の表示・印刷設定ファイル
         /// </summary>
         public static string AnkenSetttingFilePath
