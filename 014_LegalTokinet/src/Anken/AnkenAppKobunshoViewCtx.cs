@@ -37,7 +37,7 @@ namespace Legal.Tokinet.Anken
                     // フォルダ
                     SdsAnkenFolder DataSetFolder = SdsAnkenFolder.Open(request.AnkenFolder);
                     // 情報
-                    ShinseiAnkenTrace trace = ShinseiAnkenTrace.CreateFile(DataSetFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OpenAlways);
+                    ShinseiAnkenTrace trace = ShinseiAnkenTrace.CreateFile(DataSetFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OPEN_ALWAYS);
 
                     // Requests without an expanded folder are skipped. The first one that has one
                     // ends the loop.

@@ -31,7 +31,7 @@ namespace Legal.Tokinet.Anken
                         // フォルダ
                         SdsAnkenFolder DataSetFolder = SdsAnkenFolder.Open(request.AnkenFolder);
                         // 情報
-                        ShinseiAnkenTrace trace = ShinseiAnkenTrace.CreateFile(DataSetFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OpenAlways);
+                        ShinseiAnkenTrace trace = ShinseiAnkenTrace.CreateFile(DataSetFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OPEN_ALWAYS);
 
                         vm = new TotatsuVM(request, trace.TotatsuJoho, trace.GetTotatsuTsuchiFullPath());
                         break;

@@ -24,7 +24,7 @@ namespace Legal.Tokinet.Anken.Shinsei
         {
             if (_trace == null)
             {
-                _trace = ShinseiAnkenTrace.CreateFile(_ankenFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OpenIfExists);
+                _trace = ShinseiAnkenTrace.CreateFile(_ankenFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OPEN_EXISTING);
             }
             try
             {
