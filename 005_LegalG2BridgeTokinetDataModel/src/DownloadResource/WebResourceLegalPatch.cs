@@ -3,7 +3,6 @@ using System.Xml.Linq;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using Legal.Resource;
 using Legal.Util.LXml;
 using Legal.Util.IO;
 using Legal.G2Bridge.G2ENV;

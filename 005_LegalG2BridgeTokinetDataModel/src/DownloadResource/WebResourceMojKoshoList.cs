@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
-using Legal.Resource;
 using Legal.Util.IO;
 
 namespace Legal.G2Bridge.Tokinet.DataModel.DownloadResource

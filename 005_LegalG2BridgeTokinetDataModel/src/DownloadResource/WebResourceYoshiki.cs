@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Xml;
-using Legal.Resource;
 using Legal.Util.IO;
 using Legal.Util;
 using Legal.Util.Zip;

@@ -31,7 +31,7 @@ namespace Legal.Tokinet.Mihariban
         {
             get
             {
-                return LglTopicsService.Instance.IsNikon;
+                return LglTopicsService.Instance.IsBellerio;
             }
         }
 

@@ -63,7 +63,7 @@ namespace Legal.Tokinet.WhatsNew
     {
       get
       {
-        return LglTopicsService.Instance.IsNikon;
+        return LglTopicsService.Instance.IsBellerio;
       }
     }
 

@@ -122,7 +122,7 @@ namespace Legal.Tokinet.Model.Mihariban
 					{
 						// Any failure leaves _isHoshu null. That is then stored as false, so a
 						// failed lookup is never retried.
-						_isHoshu = ResourceInfo.Create(DownloadResourceType.WhatsNew).LocalFeed.ExistUserID;
+						_isHoshu = ResourceInfo.Create(DownloadResourceType.LegalNews).LocalFeed.ExistUserID;
 					}
 					catch { }
 
@@ -194,7 +194,7 @@ namespace Legal.Tokinet.Model.Mihariban
 			get
 			{
 				// The Nikon variant always reports MinValue, whatever the items are.
-				if (LglTopicsService.Instance.IsNikon)
+				if (LglTopicsService.Instance.IsBellerio)
 				{
 					return DateTime.MinValue;
 				}
