@@ -228,6 +228,11 @@ namespace Legal.G2Bridge.Tokinet.DataModel.DownloadResource
         /// </summary>
         private const string URI_LegalMojResource = "http://www.vendor.example/LTApps/application/WebMojResourceFeed.xml";
 
+        /// <summary>
+        /// リソースURLのフィードのアドレスを設定する appSettings のキー（無ければデモ設定、それも無ければ URI_LegalMojResource）
+        /// </summary>
+        private const string AppSettingKey_LegalMojResource = "MojResourceFeedURL";
+
         #endregion
 
         #region Singleton
@@ -274,6 +279,11 @@ namespace Legal.G2Bridge.Tokinet.DataModel.DownloadResource
         /// <returns></returns>
         private Uri GetLegalMojResourceURI()
         {
+            string configured = System.Configuration.ConfigurationManager.AppSettings[AppSettingKey_LegalMojResource];
+            if (!string.IsNullOrEmpty(configured))
+            {
+                return new Uri(configured);
+            }
             Uri uri = DemoSetting.LegalMojURL;
             if (uri != null)
             {
