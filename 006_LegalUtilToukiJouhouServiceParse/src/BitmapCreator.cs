@@ -126,7 +126,7 @@ namespace Legal.Util.ToukiJouhouService.Parser
 
         public CMap GetCurrentCMap()
         {
-            PRIndirectReference fontref = TextSharpUtil.GetDocumentFontRefFromName(_reader, CurrentPage, CurrentFont.Replace("/", ""));
+            PrIndirectReference fontref = TextSharpUtil.GetDocumentFontRefFromName(_reader, CurrentPage, CurrentFont.Replace("/", ""));
 
             return TextSharpUtil.GetCMapFromFontRef(fontref);
         }

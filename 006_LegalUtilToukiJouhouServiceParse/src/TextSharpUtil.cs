@@ -20,11 +20,11 @@ namespace Legal.Util.ToukiJouhouService.Parser
         /// fontObjName is the resource key without a leading slash; the cast fails if the entry is
         /// a direct dictionary rather than an indirect reference.
         /// </summary>
-        public static PRIndirectReference GetDocumentFontRefFromName(PdfReader reader, int pageNum, string fontObjName)
+        public static PrIndirectReference GetDocumentFontRefFromName(PdfReader reader, int pageNum, string fontObjName)
         {
             PdfDictionary fonts = GetFontCollectionDic(reader, pageNum);
             PdfName refName = new PdfName(fontObjName);
-            PRIndirectReference documentRef = (PRIndirectReference)fonts.GetAsIndirectObject(refName);
+            PrIndirectReference documentRef = (PrIndirectReference)fonts.GetAsIndirectObject(refName);
             return documentRef;
         }
 
@@ -47,12 +47,12 @@ namespace Legal.Util.ToukiJouhouService.Parser
         /// Reads the font's ToUnicode stream and parses it as a CMap; a font without ToUnicode
         /// leaves toUcode null.
         /// </summary>
-        public static CMap GetCMapFromFontRef(PRIndirectReference fontRef)
+        public static CMap GetCMapFromFontRef(PrIndirectReference fontRef)
         {
             PdfDictionary fontDic = (PdfDictionary)PdfReader.GetPdfObject(fontRef);
             
-            PdfStream toUcode = fontDic.GetAsStream(PdfName.TOUNICODE);
-            byte[] bytes = PdfReader.GetStreamBytes((PRStream)toUcode);
+            PdfStream toUcode = fontDic.GetAsStream(PdfName.Tounicode);
+            byte[] bytes = PdfReader.GetStreamBytes((PrStream)toUcode);
             CMapParser parser = new CMapParser();
 
             CMap cmap = parser.Parse(new System.IO.MemoryStream(bytes));
@@ -73,7 +73,7 @@ namespace Legal.Util.ToukiJouhouService.Parser
             PdfDictionary currentFontDic = fonts.GetAsDict(refName);
 
             PdfDictionary fontDescDic = GetFontDescriptor(currentFontDic);
-            PRStream fontStream = GetFontFileStream(fontDescDic);
+            PrStream fontStream = GetFontFileStream(fontDescDic);
             if (fontStream != null)
             {
                 byte[] bytes = PdfReader.GetStreamBytes(fontStream);
@@ -89,9 +89,9 @@ namespace Legal.Util.ToukiJouhouService.Parser
         /// </summary>
         private static PdfDictionary GetFontDescriptor(PdfDictionary fontDic)
         {
-            if (fontDic.Contains(PdfName.DESCENDANTFONTS))
+            if (fontDic.Contains(PdfName.Descendantfonts))
             {
-                PdfArray ary = fontDic.GetAsArray(PdfName.DESCENDANTFONTS);
+                PdfArray ary = fontDic.GetAsArray(PdfName.Descendantfonts);
                 foreach (PdfObject obj in ary.ArrayList)
                 {
                     PdfDictionary d = (PdfDictionary)PdfReader.GetPdfObject(obj);
@@ -99,9 +99,9 @@ namespace Legal.Util.ToukiJouhouService.Parser
                 }
                 return null;
             }
-            else if (fontDic.Contains(PdfName.FONTDESCRIPTOR))
+            else if (fontDic.Contains(PdfName.Fontdescriptor))
             {
-                PdfDictionary fontDescDic = fontDic.GetAsDict(PdfName.FONTDESCRIPTOR);
+                PdfDictionary fontDescDic = fontDic.GetAsDict(PdfName.Fontdescriptor);
                 return fontDescDic;
             }
             else
@@ -117,8 +117,8 @@ namespace Legal.Util.ToukiJouhouService.Parser
         private static PdfDictionary GetFontCollectionDic(PdfReader reader, int pageNum)
         {
             PdfDictionary page = reader.GetPageN(pageNum);
-            PdfDictionary resources = page.GetAsDict(PdfName.RESOURCES);
-            PdfDictionary fonts = resources.GetAsDict(PdfName.FONT);
+            PdfDictionary resources = page.GetAsDict(PdfName.Resources);
+            PdfDictionary fonts = resources.GetAsDict(PdfName.Font);
             return fonts;
         }
 
@@ -126,21 +126,21 @@ namespace Legal.Util.ToukiJouhouService.Parser
         /// Checks FontFile, then FontFile2, then FontFile3, returning the first present; the bytes
         /// are written raw, whatever the format.
         /// </summary>
-        private static PRStream GetFontFileStream(PdfDictionary fontDescDic)
+        private static PrStream GetFontFileStream(PdfDictionary fontDescDic)
         {
-            if (fontDescDic.Contains(PdfName.FONTFILE))
+            if (fontDescDic.Contains(PdfName.Fontfile))
             {
-                PRStream stream = (PRStream)fontDescDic.GetAsStream(PdfName.FONTFILE);
+                PrStream stream = (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile);
                               return stream;
             }
-            else if (fontDescDic.Contains(PdfName.FONTFILE2))
+            else if (fontDescDic.Contains(PdfName.Fontfile2))
             {
-                PRStream stream = (PRStream)fontDescDic.GetAsStream(PdfName.FONTFILE2);
+                PrStream stream = (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile2);
                                 return stream;
             }
-            else if (fontDescDic.Contains(PdfName.FONTFILE3))
+            else if (fontDescDic.Contains(PdfName.Fontfile3))
             {
-                PRStream stream = (PRStream)fontDescDic.GetAsStream(PdfName.FONTFILE3);
+                PrStream stream = (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile3);
                                return stream;
             }
             else
