@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+namespace Legal.ToukiJouhouService.DataModel
+{
+    /// <summary>
+    /// 請求の結果から分かった鍵情報（名前と値の組）。セッションファイルでは名前を要素名にして保存します。
+    /// </summary>
+    public class TJSKeyInfoBag
+    {
+        private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
+
+        /// <summary>
+        /// 地番または家屋番号
+        /// </summary>
+        public string ChibanOrKaoku
+        {
+            get { return GetValue("ChibanOrKaoku"); }
+            set { _values["ChibanOrKaoku"] = value; }
+        }
+
+        /// <summary>
+        /// 地番（家屋番号）コード
+        /// </summary>
+        public string Tibancd
+        {
+            get { return GetValue("Tibancd"); }
+            set { _values["Tibancd"] = value; }
+        }
+
+        /// <summary>
+        /// 取得した登記情報のファイルを置いたフォルダ
+        /// </summary>
+        public string TJDataDir
+        {
+            get { return GetValue("TJDataDir"); }
+            set { _values["TJDataDir"] = value; }
+        }
+
+        private string GetValue(string key)
+        {
+            string value;
+            return _values.TryGetValue(key, out value) ? value : string.Empty;
+        }
+
+        internal XElement ToXml()
+        {
+            XElement element = new XElement("KeyInfoBag");
+            foreach (KeyValuePair<string, string> pair in _values)
+            {
+                element.Add(new XElement(pair.Key, pair.Value));
+            }
+            return element;
+        }
+
+        internal static TJSKeyInfoBag FromXml(XElement element)
+        {
+            TJSKeyInfoBag bag = new TJSKeyInfoBag();
+            if (element != null)
+            {
+                foreach (XElement child in element.Elements())
+                {
+                    bag._values[child.Name.LocalName] = child.Value;
+                }
+            }
+            return bag;
+        }
+    }
+}
