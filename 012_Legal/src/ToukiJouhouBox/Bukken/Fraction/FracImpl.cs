@@ -239,9 +239,7 @@ namespace Legal.ToukiJouhouBox.Bukken.Fraction
         /// <returns>0:成功</returns>
         public int calcTuuBunValue(long lBunbo)
         {
-            // This sends "1/n" with the GCM operator, so it takes the GCD of the current numerator
-            // and 1 and does not use the given denominator.
-            return FractionCalculator_Operation("1/" + lBunbo.ToString(), "GCM");
+            return FractionCalculator_Operation("1/" + lBunbo.ToString(), "TB");
         }
 
         #endregion
