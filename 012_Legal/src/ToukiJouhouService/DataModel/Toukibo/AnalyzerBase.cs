@@ -22,7 +22,15 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
         /// <summary>
         /// 解析した登記簿
         /// </summary>
-        public abstract TkbToukibo GetToukibo();
+        public TkbToukibo GetToukibo()
+        {
+            return Toukibo;
+        }
+
+        /// <summary>
+        /// Analyze が作る登記簿
+        /// </summary>
+        protected TkbToukibo Toukibo { get; set; }
 
         /// <summary>
         /// 最初の欄が見出し（空白を除いて比べる正規表現）に合う行の、2番目の欄を返します。無ければnullです。
@@ -52,8 +60,6 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
     /// </summary>
     public class TochiAnalyzer : AnalyzerBase
     {
-        private TkbTochiToukibo _toukibo;
-
         public TochiAnalyzer(TkbFormat fmt)
             : base(fmt)
         {
@@ -61,7 +67,8 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
 
         public override void Analyze(ToukiJouhouData tjData)
         {
-            _toukibo = new TkbTochiToukibo(Format);
+            TkbTochiToukibo toukibo = new TkbTochiToukibo(Format);
+            Toukibo = toukibo;
             TkbTextReader rdr = new TkbTextReader(tjData.Text);
             bool inLines = false;
             TkbTochiToukiLine record = null;
@@ -87,17 +94,12 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
                 if (record == null)
                 {
                     record = new TkbTochiToukiLine();
-                    _toukibo.TochiHyoudaibu.TochiToukiLines.Add(record);
+                    toukibo.TochiHyoudaibu.TochiToukiLines.Add(record);
                 }
                 record.Chiban.AppendLine(cells[0]);
                 record.Chimoku.AppendLine(cells[1]);
                 record.Chiseki.AppendLine(cells[2]);
             }
-        }
-
-        public override TkbToukibo GetToukibo()
-        {
-            return _toukibo;
         }
     }
 
@@ -106,8 +108,6 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
     /// </summary>
     public class TatemonoAnalyzer : AnalyzerBase
     {
-        private TkbTatemonoToukibo _toukibo;
-
         public TatemonoAnalyzer(TkbFormat fmt)
             : base(fmt)
         {
@@ -115,17 +115,13 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
 
         public override void Analyze(ToukiJouhouData tjData)
         {
-            _toukibo = new TkbTatemonoToukibo(Format);
+            TkbTatemonoToukibo toukibo = new TkbTatemonoToukibo(Format);
+            Toukibo = toukibo;
             string kaoku = FindItem(tjData, "家屋番号");
             if (kaoku != null)
             {
-                _toukibo.TatemonoHyoudaibu.KaokuBangou.AppendLine(kaoku);
+                toukibo.TatemonoHyoudaibu.KaokuBangou.AppendLine(kaoku);
             }
-        }
-
-        public override TkbToukibo GetToukibo()
-        {
-            return _toukibo;
         }
     }
 
@@ -145,8 +141,6 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
     /// </summary>
     public class SyougyouAnalyzer : AnalyzerBase
     {
-        private TkbSyougyouToukibo _toukibo;
-
         public SyougyouAnalyzer(TkbFormat fmt)
             : base(fmt)
         {
@@ -154,17 +148,13 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
 
         public override void Analyze(ToukiJouhouData tjData)
         {
-            _toukibo = new TkbSyougyouToukibo(Format);
+            TkbSyougyouToukibo toukibo = new TkbSyougyouToukibo(Format);
+            Toukibo = toukibo;
             string name = FindItem(tjData, "商号|名称|組合の名称");
             if (name != null)
             {
-                _toukibo.Syougou.AppendLine(name);
+                toukibo.Syougou.AppendLine(name);
             }
-        }
-
-        public override TkbToukibo GetToukibo()
-        {
-            return _toukibo;
         }
     }
 }
