@@ -33,9 +33,9 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
         protected TkbToukibo Toukibo { get; set; }
 
         /// <summary>
-        /// 最初の欄が見出し（空白を除いて比べる正規表現）に合う行の、2番目の欄を返します。無ければnullです。
+        /// 最初の欄が見出し（空白を除いて比べる正規表現）に合う最初の行の、2番目の欄を項目に加えます。
         /// </summary>
-        protected static string FindItem(ToukiJouhouData tjData, string heading)
+        protected static void ReadItem(ToukiJouhouData tjData, string heading, TkbToukiItemCell item)
         {
             TkbTextReader rdr = new TkbTextReader(tjData.Text);
             for (; rdr.HasMoreLines(); rdr.MoveNextLine())
@@ -46,11 +46,11 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
                     string[] cells = line.GetCells();
                     if (cells.Length >= 2 && Regex.IsMatch(Regex.Replace(cells[0], @"\s", string.Empty), "^(" + heading + ")$"))
                     {
-                        return cells[1];
+                        item.AppendLine(cells[1]);
+                        return;
                     }
                 }
             }
-            return null;
         }
     }
 
@@ -117,11 +117,7 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
         {
             TkbTatemonoToukibo toukibo = new TkbTatemonoToukibo(Format);
             Toukibo = toukibo;
-            string kaoku = FindItem(tjData, "家屋番号");
-            if (kaoku != null)
-            {
-                toukibo.TatemonoHyoudaibu.KaokuBangou.AppendLine(kaoku);
-            }
+            ReadItem(tjData, "家屋番号", toukibo.TatemonoHyoudaibu.KaokuBangou);
         }
     }
 
@@ -150,11 +146,7 @@ namespace Legal.ToukiJouhouService.DataModel.Toukibo
         {
             TkbSyougyouToukibo toukibo = new TkbSyougyouToukibo(Format);
             Toukibo = toukibo;
-            string name = FindItem(tjData, "商号|名称|組合の名称");
-            if (name != null)
-            {
-                toukibo.Syougou.AppendLine(name);
-            }
+            ReadItem(tjData, "商号|名称|組合の名称", toukibo.Syougou);
         }
     }
 }
