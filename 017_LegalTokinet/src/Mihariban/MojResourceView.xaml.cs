@@ -3,8 +3,6 @@ using System.Windows.Controls;
 using Legal.UI.Util.MVVM;
 using Legal.Tokinet.Model.Mihariban;
 using Legal.FENROBEX.Tokinet.DataModel;
-using Legal.Tokinet.Model.Mihariban.Shinsei;
-using Legal.Tokinet.Model.Mihariban.Shinsei.DataModel;
 
 namespace Legal.Tokinet.Mihariban
 {
