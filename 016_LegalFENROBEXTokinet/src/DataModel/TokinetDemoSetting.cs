@@ -18,11 +18,16 @@ namespace Legal.FENROBEX.Tokinet.DataModel
     {
         /// <summary>
         /// The settings file sits on the root of the drive that holds the system folder, so a
-        /// system folder on C: gives C:\Legal\LTokinetDemoSetting.xml.
+        /// system folder on C: gives C:\Legal\LTokinetDemoSetting.xml. Where there is no system
+        /// folder (Mono on Linux), the root of the current folder stands for that drive.
         /// </summary>
         public static string GetTokinetDemoSettingPath()
         {
             string sp = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            if (string.IsNullOrEmpty(sp))
+            {
+                sp = Environment.CurrentDirectory;
+            }
             string root = Path.GetPathRoot(sp);
             string path = Path.Combine(root, @"Legal\" + "LTokinetDemoSetting.xml");
             return path;
