@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Net;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -21,6 +23,9 @@ namespace Legal.FENROBEX.Tokinet.WSClient
         private string _userName;
         private string _password;
         private ShinseiKyotsuClient _kyotsuClient;
+        private ShinseiAnkenUketsukeClient _uketsukeClient;
+        private ShinseiAnkenJokyoShokaiClient _jokyoShokaiClient;
+        private List<ICommunicationObject> _clients = new List<ICommunicationObject>();
         private ResponseDateInspector _responseDate = new ResponseDateInspector();
 
         private TokinetSession(WsTokinetEndPoint endPoint, string userName, string password)
@@ -52,6 +57,157 @@ namespace Legal.FENROBEX.Tokinet.WSClient
         public TokinetCertVerifyResult VerifyCertificate(byte[] certificate)
         {
             return Call(() => new TokinetCertVerifyResult(GetKyotsuClient().verifyCertificate(certificate), _responseDate.LastDate));
+        }
+
+        /// <summary>
+        /// 納付情報 (納付番号・確認番号) を電子納付サイトへ渡すために暗号化します。
+        /// </summary>
+        public TokinetEncryptedNofuJoho EncryptNofuJoho(string nofuBango, string kakuninBango)
+        {
+            return Call(() => new TokinetEncryptedNofuJoho(GetKyotsuClient().encryptNofuJoho(nofuBango, kakuninBango)));
+        }
+
+        /// <summary>
+        /// 申請案件の送信 (送信用 ZIP のデータと登記所コード)
+        /// </summary>
+        public ITokinetShinseiAnkenSubmitResponse SubmitShinseiAnken(byte[] data, string tokishoCode)
+        {
+            return Call(() => new TokinetShinseiAnkenSubmitResponse(GetUketsukeClient().submitShinseiAnken(data, tokishoCode)));
+        }
+
+        /// <summary>
+        /// 連件申請の一件の送信 (total 件中 seq 件目、同時申請番号 dojuniBango)
+        /// </summary>
+        public ITokinetRenkenShinseiAnkenSubmitResponse SubmitRenkenShinseiAnken(byte[] data, string tokishoCode, int seq, int total, int dojuniBango)
+        {
+            return Call(() => new TokinetRenkenShinseiAnkenSubmitResponse(GetUketsukeClient().submitRenkenShinseiAnken(data, tokishoCode, seq, total, dojuniBango)));
+        }
+
+        /// <summary>
+        /// 申請番号ごとの処理状況。サービスが何も返さなければ null。
+        /// </summary>
+        public IEnumerable<ShinseiAnkenShoriJokyoShokai> RetrieveShoriJokyo(string[] shinseiBangos)
+        {
+            shoriJokyoResponce[] responses = Call(() => GetJokyoShokaiClient().retrieveShoriJokyo(shinseiBangos));
+            if (responses == null)
+            {
+                return null;
+            }
+            return responses.Select(r => new ShinseiAnkenShoriJokyoShokai
+            {
+                ActionDate = DateTime.Now,
+                NofuJokyo = r.nofuJokyo,
+                SaishuKoshinNichiji = Specified(r.saishuKoshinNichiji, r.saishuKoshinNichijiSpecified),
+                ShinseiBango = r.shinseiBango,
+                ShoriJokyo = r.shoriJokyo,
+                Tsusu = r.tsusu,
+                UketsukeNengappi = Specified(r.uketsukeNengappi, r.uketsukeNengappiSpecified),
+            }).ToArray();
+        }
+
+        /// <summary>
+        /// 納付情報
+        /// </summary>
+        public ShinseiAnkenNofuJohoResponse RetrieveNofuJoho(string shinseiBango)
+        {
+            nofuJohoResponse[] responses = Call(() => GetJokyoShokaiClient().retrieveNofuJoho(shinseiBango));
+            var result = new ShinseiAnkenNofuJohoResponse { ActionDate = DateTime.Now };
+            foreach (nofuJohoResponse r in responses ?? new nofuJohoResponse[0])
+            {
+                result.AddNofuJoho(new ShinseiAnkenNofuJoho
+                {
+                    KakuninBango = r.kakuninBango,
+                    NofuBango = r.nofuBango,
+                    NofuGaku = r.nofuGakuSpecified ? r.nofuGaku : (decimal?)null,
+                    NofuJohoHakkoNichiji = Specified(r.nofuJohoHakkoNichiji, r.nofuJohoHakkoNichijiSpecified),
+                    NofuJokyo = r.nofuJokyo,
+                    NofuKikanSaishuNengappi = Specified(r.nofuKikanSaishuNengappi, r.nofuKikanSaishuNengappiSpecified),
+                    NofuNichiji = Specified(r.nofuNichiji, r.nofuNichijiSpecified),
+                    ShunoKikanBango = r.shunoKikanBango,
+                });
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 到達通知 (到達日時、受付結果、通知の内容)
+        /// </summary>
+        public ShinseiAnkenTotatsuJoho RetrieveTotatsuJoho(string shinseiBango)
+        {
+            totatsuJohoResponse r = Call(() => GetJokyoShokaiClient().retrieveTotatsuJoho(shinseiBango));
+            return new ShinseiAnkenTotatsuJoho
+            {
+                ActionDate = DateTime.Now,
+                TotatsuNichiji = Specified(r.totatsuNichiji, r.totatsuNichijiSpecified),
+                TotatsuTsuchi = r.totatsuTsuchi,
+                UketsukeKekka = r.uketsukeKekka,
+            };
+        }
+
+        /// <summary>
+        /// 受領情報 (受領通知と受付番号)
+        /// </summary>
+        public ShinseiAnkenJuryoJoho RetrieveJuryoJoho(string shinseiBango)
+        {
+            juryoJohoResponse r = Call(() => GetJokyoShokaiClient().retrieveJuryoJoho(shinseiBango));
+            var result = new ShinseiAnkenJuryoJoho { ActionDate = DateTime.Now, JuryoTsuchi = r.juryoTsuchi, ShogyoHojinKubun = r.shogyoHojinKubun };
+            foreach (uketsukeBango bango in r.uketsukeBangos ?? new uketsukeBango[0])
+            {
+                result.AddUketsukeBango(new ShinseiAnkenUketsukeBango { Edaban1 = bango.edaban1, Edaban2 = bango.edaban2, Homban = bango.homban });
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// お知らせ (通番 oshiraseTsuban のもの)
+        /// </summary>
+        public ShinseiAnkenOshirase RetrieveOshirase(string shinseiBango, int oshiraseTsuban)
+        {
+            oshiraseResponse r = Call(() => GetJokyoShokaiClient().retrieveOshirase(shinseiBango, oshiraseTsuban));
+            return new ShinseiAnkenOshirase
+            {
+                ActionDate = DateTime.Now,
+                OshiraseTsuban = oshiraseTsuban,
+                OshiraseKubun = r.oshiraseKubun,
+                OshiraseNaiyo = r.oshiraseNaiyo,
+                OshiraseNichiji = Specified(r.oshiraseNichiji, r.oshiraseNichijiSpecified),
+                TempuFileUmu = r.tempuFileUmu,
+            };
+        }
+
+        /// <summary>
+        /// お知らせの添付ファイル (ZIP)
+        /// </summary>
+        public byte[] RetrieveOshiraseTempu(string shinseiBango, int oshiraseTsuban)
+        {
+            return Call(() => GetJokyoShokaiClient().retrieveOshiraseTempu(shinseiBango, oshiraseTsuban));
+        }
+
+        /// <summary>
+        /// 公文書 (ZIP)。まだないときは null か空です。
+        /// </summary>
+        public byte[] RetrieveKobunsho(string shinseiBango)
+        {
+            return Call(() => GetJokyoShokaiClient().retrieveKobunsho(shinseiBango));
+        }
+
+        /// <summary>
+        /// 手続の完了 (公文書を受け取ったことをサービスに伝えます)
+        /// </summary>
+        public ShinseiAnkenTetsuzukiComplete CompleteTetsuzuki(string shinseiBango)
+        {
+            tetsuzukiCompleteResponse r = Call(() => GetJokyoShokaiClient().completeTetsuzuki(shinseiBango));
+            return new ShinseiAnkenTetsuzukiComplete
+            {
+                ActionDate = DateTime.Now,
+                SaishuKoshinNichiji = Specified(r.saishuKoshinNichiji, r.saishuKoshinNichijiSpecified),
+                Status = r.status,
+            };
+        }
+
+        private static DateTime? Specified(DateTime value, bool specified)
+        {
+            return specified ? value : (DateTime?)null;
         }
 
         /// <summary>
@@ -90,11 +246,48 @@ namespace Legal.FENROBEX.Tokinet.WSClient
             {
                 string address = _endPoint.ShinseiKyotsuAddress;
                 _kyotsuClient = new ShinseiKyotsuClient(CreateBinding(address), new EndpointAddress(address));
-                _kyotsuClient.ClientCredentials.UserName.UserName = _userName;
-                _kyotsuClient.ClientCredentials.UserName.Password = _password;
-                _kyotsuClient.Endpoint.Behaviors.Add(_responseDate);
+                Prepare(_kyotsuClient, _kyotsuClient.ClientCredentials, _kyotsuClient.Endpoint);
             }
             return _kyotsuClient;
+        }
+
+        /// <summary>
+        /// 申請案件受付サービスのクライアント (最初の呼び出しで作ります)
+        /// </summary>
+        private ShinseiAnkenUketsukeClient GetUketsukeClient()
+        {
+            if (_uketsukeClient == null)
+            {
+                string address = _endPoint.ShinseiAnkenUketsukeAddress;
+                _uketsukeClient = new ShinseiAnkenUketsukeClient(CreateBinding(address), new EndpointAddress(address));
+                Prepare(_uketsukeClient, _uketsukeClient.ClientCredentials, _uketsukeClient.Endpoint);
+            }
+            return _uketsukeClient;
+        }
+
+        /// <summary>
+        /// 申請案件状況照会サービスのクライアント (最初の呼び出しで作ります)
+        /// </summary>
+        private ShinseiAnkenJokyoShokaiClient GetJokyoShokaiClient()
+        {
+            if (_jokyoShokaiClient == null)
+            {
+                string address = _endPoint.ShinseiAnkenJokyoShokaiAddress;
+                _jokyoShokaiClient = new ShinseiAnkenJokyoShokaiClient(CreateBinding(address), new EndpointAddress(address));
+                Prepare(_jokyoShokaiClient, _jokyoShokaiClient.ClientCredentials, _jokyoShokaiClient.Endpoint);
+            }
+            return _jokyoShokaiClient;
+        }
+
+        /// <summary>
+        /// 申請者の資格情報と応答日時の記録をクライアントに付け、Dispose で閉じるものに加えます。
+        /// </summary>
+        private void Prepare(ICommunicationObject client, ClientCredentials credentials, ServiceEndpoint endpoint)
+        {
+            credentials.UserName.UserName = _userName;
+            credentials.UserName.Password = _password;
+            endpoint.Behaviors.Add(_responseDate);
+            _clients.Add(client);
         }
 
         /// <summary>
@@ -107,23 +300,29 @@ namespace Legal.FENROBEX.Tokinet.WSClient
                 : BasicHttpSecurityMode.TransportCredentialOnly;
             BasicHttpBinding binding = new BasicHttpBinding(mode);
             binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Basic;
+            // 申請データや公文書の ZIP は既定の上限 (64KB) を超えます。
+            binding.MaxReceivedMessageSize = int.MaxValue;
+            binding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
             return binding;
         }
 
         public void Dispose()
         {
-            if (_kyotsuClient != null)
+            foreach (ICommunicationObject client in _clients)
             {
                 try
                 {
-                    _kyotsuClient.Close();
+                    client.Close();
                 }
                 catch (Exception)
                 {
-                    _kyotsuClient.Abort();
+                    client.Abort();
                 }
-                _kyotsuClient = null;
             }
+            _clients.Clear();
+            _kyotsuClient = null;
+            _uketsukeClient = null;
+            _jokyoShokaiClient = null;
         }
 
         /// <summary>
