@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
+using System.Text;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
 
@@ -53,6 +54,69 @@ namespace TokinetStandIn
                 Extension(cert, "2.5.29.17", "subjectAltName"),
                 new XElement("verifyResult", Verify(cert, Path.Combine(call.DataFolder, "trust"))),
                 Extension(cert, "2.5.29.31", "cRLDistributionPoints")));
+        }
+
+        /// <summary>
+        /// 申請者の案件の記録にある納付情報 (nofuJoho) のうち納付番号と確認番号が合うものを、サーバーの鍵で暗号化して返します
+        /// (電子納付サイトへ渡す値)。納付状況と納付日時はその納付情報のものです。
+        /// </summary>
+        public static XElement EncryptNofuJoho(ServerCall call)
+        {
+            string nofuBango = (string)call.Request.Element("nofuBango");
+            string kakuninBango = (string)call.Request.Element("kakuninBango");
+            XElement nofu = ShinseiAnkenService.UserCases(call).SelectMany(c => c.Elements("nofuJoho"))
+                .FirstOrDefault(n => (string)n.Element("nofuBango") == nofuBango && (string)n.Element("kakuninBango") == kakuninBango);
+            if (nofu == null)
+            {
+                throw new InvalidOperationException("納付番号(" + nofuBango + ")の納付情報がありません");
+            }
+            using (Aes aes = NofuKey(call.DataFolder))
+            {
+                aes.GenerateIV();
+                byte[] plain = Encoding.UTF8.GetBytes(nofu.ToString(SaveOptions.DisableFormatting));
+                byte[] cipher;
+                using (ICryptoTransform encryptor = aes.CreateEncryptor())
+                {
+                    cipher = encryptor.TransformFinalBlock(plain, 0, plain.Length);
+                }
+                XElement nichiji = nofu.Element("nofuNichiji");
+                return call.Reply(new XElement("return", new XElement("encryptedNofuJokyo", Convert.ToBase64String(aes.IV.Concat(cipher).ToArray())),
+                    new XElement("nofuJokyo", (int)nofu.Element("nofuJokyo")), nichiji == null ? null : new XElement("nofuNichiji", nichiji.Value)));
+            }
+        }
+
+        /// <summary>
+        /// encryptNofuJoho が暗号化した納付情報を戻します (電子納付サイトがすること): 記録の nofuJoho 要素の XML。
+        /// </summary>
+        public static string DecryptNofuJoho(string dataFolder, string encryptedNofuJokyo)
+        {
+            byte[] data = Convert.FromBase64String(encryptedNofuJokyo);
+            using (Aes aes = NofuKey(dataFolder))
+            {
+                aes.IV = data.Take(16).ToArray();
+                using (ICryptoTransform decryptor = aes.CreateDecryptor())
+                {
+                    return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 16, data.Length - 16));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 納付情報を暗号化するサーバーの鍵 (AES-256)。データフォルダーの nofu.key、なければ作ります。
+        /// </summary>
+        private static Aes NofuKey(string dataFolder)
+        {
+            string keyFile = Path.Combine(dataFolder, "nofu.key");
+            Aes aes = Aes.Create();
+            if (File.Exists(keyFile))
+            {
+                aes.Key = File.ReadAllBytes(keyFile);
+            }
+            else
+            {
+                File.WriteAllBytes(keyFile, aes.Key);
+            }
+            return aes;
         }
 
         private static XElement Extension(X509Certificate2 cert, string oid, string name)

@@ -1,5 +1,6 @@
 // 登記・供託オンライン申請システムの Web サービスの代わり (stand-in)。本物のサービスは使えないので、
-// 127.0.0.1 で SOAP 1.1 を受け、データフォルダーに保存されたもの (users.xml、trust\ の CA 証明書) から答えます。
+// 127.0.0.1 で SOAP 1.1 を受け、データフォルダーに保存されたもの (users.xml、trust\ の CA 証明書、cases\ の送信された案件) から答えます。
+// GET にはデータフォルダーの web\ のファイルを返します。
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +38,7 @@ namespace TokinetStandIn
 
     /// <summary>
     /// Web サービスの代わりのサーバー。操作は要求本体の要素名 (サービスの名前空間) で _operations から選びます。
-    /// どの操作も Basic 認証 (データフォルダーの users.xml) を通ったときだけ呼ばれ、通らなければ 401 です。
+    /// どの操作も Basic 認証 (データフォルダーの users.xml) を通ったときだけ呼ばれ、通らなければ 401 です。GET は認証なしでファイルを返します。
     /// </summary>
     public class TokinetServer : IDisposable
     {
@@ -56,6 +57,17 @@ namespace TokinetStandIn
         {
             { "retrieveShinseishaJoho", ShinseiKyotsuService.RetrieveShinseishaJoho },
             { "verifyCertificate", ShinseiKyotsuService.VerifyCertificate },
+            { "encryptNofuJoho", ShinseiKyotsuService.EncryptNofuJoho },
+            { "submitShinseiAnken", ShinseiAnkenService.SubmitShinseiAnken },
+            { "submitRenkenShinseiAnken", ShinseiAnkenService.SubmitRenkenShinseiAnken },
+            { "retrieveShoriJokyo", ShinseiAnkenService.RetrieveShoriJokyo },
+            { "retrieveTotatsuJoho", ShinseiAnkenService.RetrieveTotatsuJoho },
+            { "retrieveJuryoJoho", ShinseiAnkenService.RetrieveJuryoJoho },
+            { "retrieveNofuJoho", ShinseiAnkenService.RetrieveNofuJoho },
+            { "retrieveOshirase", ShinseiAnkenService.RetrieveOshirase },
+            { "retrieveOshiraseTempu", ShinseiAnkenService.RetrieveOshiraseTempu },
+            { "retrieveKobunsho", ShinseiAnkenService.RetrieveKobunsho },
+            { "completeTetsuzuki", ShinseiAnkenService.CompleteTetsuzuki },
         };
 
         /// <param name="port">0 のときは空いているポート</param>
@@ -135,6 +147,11 @@ namespace TokinetStandIn
 
         private void Answer(HttpListenerContext context)
         {
+            if (context.Request.HttpMethod == "GET")
+            {
+                ServeFile(context);
+                return;
+            }
             XDocument envelope;
             using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
             {
@@ -166,6 +183,26 @@ namespace TokinetStandIn
                 return;
             }
             Send(context.Response, 200, reply);
+        }
+
+        /// <summary>
+        /// GET: データフォルダーの web\ の下のファイル (URL のパスの名前) を、更新日時を Last-Modified にして返します。なければ 404。
+        /// </summary>
+        private void ServeFile(HttpListenerContext context)
+        {
+            string name = Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/').Replace('/', Path.DirectorySeparatorChar);
+            string file = Path.Combine(Path.Combine(_dataFolder, "web"), name);
+            if (!File.Exists(file))
+            {
+                context.Response.StatusCode = 404;
+                return;
+            }
+            byte[] bytes = File.ReadAllBytes(file);
+            context.Response.StatusCode = 200;
+            context.Response.ContentType = "application/octet-stream";
+            context.Response.Headers[HttpResponseHeader.LastModified] = File.GetLastWriteTimeUtc(file).ToString("R");
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
         }
 
         /// <summary>
