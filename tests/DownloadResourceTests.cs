@@ -1,9 +1,7 @@
 using System;
 using System.IO;
-using System.Net;
+using System.Linq;
 using System.Reflection;
-using System.Text;
-using System.Threading;
 using Legal.G2Bridge.Tokinet.DataModel;
 using Legal.G2Bridge.Tokinet.DataModel.DownloadResource;
 using Xunit;
@@ -34,50 +32,47 @@ namespace Legal.Tests
             Assert.Equal(Slashed(Path.Combine(v2, "信託目録")), Slashed(ResourceUpdateManager.Instance.GetLastestYoshikiFolder("信託目録")));
         }
 
-        // The feed address that the test run's App.config names (MojResourceFeedURL).
-        private const string FeedPrefix = "http://127.0.0.1:18931/";
-
-        // A fresh finder (no feed read yet) with no cached feed.
-        private static MojReresourceURLFinder NewFinder()
+        // The finder in the stand-in fixture's AppDomain, whose config points MojResourceFeedURL at the stand-in's
+        // web\WebMojResourceFeed.xml.
+        public class FeedClient : MarshalByRefObject
         {
-            FilingModelTests.UseSymbols();
-            string cache = Path.Combine(Path.GetTempPath(), "Legal", "MojResourceURL");
-            if (Directory.Exists(cache))
+            // A fresh finder (no feed read yet, no cached feed): the addresses of the form resource and the deposit
+            // offices' site list, and whether it knows the registry gateway.
+            public string[] FindUrls()
             {
-                Directory.Delete(cache, true);
+                FilingModelTests.UseSymbols();
+                string cache = Path.Combine(Path.GetTempPath(), "Legal", "MojResourceURL");
+                if (Directory.Exists(cache))
+                {
+                    Directory.Delete(cache, true);
+                }
+                typeof(MojReresourceURLFinder).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                MojReresourceURLFinder finder = MojReresourceURLFinder.Instance;
+                return new[] { finder.GetURL(DownloadResourceType.Yoshiki), finder.GetURL(DownloadResourceType.SiteKyoutaku) }
+                    .Select(url => url == null ? null : url.ToString()).Concat(new[] { (finder.GetToukiGatewayURL() != null).ToString() }).ToArray();
             }
-            typeof(MojReresourceURLFinder).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            return MojReresourceURLFinder.Instance;
         }
 
         [Fact]
-        public void ResourceAddressComesFromTheServedFeedAndFromTheShippedFeedWhenTheServerIsDown()
+        public void ResourceAddressComesFromTheServedFeedAndFromTheShippedFeedWhileItCannotBeRead()
         {
-            string feed = "<feed xmlns=\"http://www.w3.org/2005/Atom\"><id>f</id><title>t</title><updated>2024-04-01T00:00:00Z</updated>"
-                + "<entry><id>http://www.legal.co.jp/id/Moj/Resource/Yoshiki</id><title>y</title><updated>2024-04-01T00:00:00Z</updated>"
-                + "<link href=\"" + FeedPrefix + "Yoshiki.zip\"/></entry></feed>";
-            using (var listener = new HttpListener())
+            using (var fixture = new TokinetServerFixture())
             {
-                listener.Prefixes.Add(FeedPrefix);
-                listener.Start();
-                var server = new Thread(() =>
-                {
-                    HttpListenerContext ctx = listener.GetContext();
-                    byte[] body = Encoding.UTF8.GetBytes(feed);
-                    ctx.Response.Headers["Last-Modified"] = new DateTime(2024, 4, 1, 0, 0, 0, DateTimeKind.Utc).ToString("R");
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                });
-                server.Start();
-                MojReresourceURLFinder served = NewFinder();
-                Assert.Equal(new Uri(FeedPrefix + "Yoshiki.zip"), served.GetURL(DownloadResourceType.Yoshiki));
-                Assert.Null(served.GetURL(DownloadResourceType.SiteKyoutaku));
-                Assert.True(server.Join(10000));
-            }
+                FeedClient client = fixture.Create<FeedClient>();
+                string[] shipped = client.FindUrls();
+                Assert.Equal("http://www.vendor.example/LTApps/application/Moj/information_k.csv", shipped[1]);
+                Assert.Equal("True", shipped[2]);
 
-            MojReresourceURLFinder down = NewFinder();
-            Assert.Equal(new Uri("http://www.vendor.example/LTApps/application/Moj/information_k.csv"), down.GetURL(DownloadResourceType.SiteKyoutaku));
-            Assert.NotNull(down.GetToukiGatewayURL());
+                string yoshiki = fixture.Server.BaseAddress + "Yoshiki.zip";
+                Directory.CreateDirectory(Path.Combine(fixture.DataFolder, "web"));
+                File.WriteAllText(Path.Combine(fixture.DataFolder, "web", "WebMojResourceFeed.xml"),
+                    "<feed xmlns=\"http://www.w3.org/2005/Atom\"><id>f</id><title>t</title><updated>2024-04-01T00:00:00Z</updated>"
+                    + "<entry><id>http://www.legal.co.jp/id/Moj/Resource/Yoshiki</id><title>y</title><updated>2024-04-01T00:00:00Z</updated>"
+                    + "<link href=\"" + yoshiki + "\"/></entry></feed>");
+                string[] served = client.FindUrls();
+                Assert.Equal(yoshiki, served[0]);
+                Assert.Null(served[1]);
+            }
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Legal.Tests
         }
 
         // The latest downloaded forms hold the form folder of TetsuzukiId with this PackageRule.xml.
-        private static void LayForm(string root, string packageRule)
+        internal static void LayForm(string root, string packageRule)
         {
             string yoshiki = LayResource(Symbol(root, "LglLcRootDir", @"DownloadResource\Yoshiki"), "20240401", DateTime.Today);
             string form = WritePackage(Path.Combine(yoshiki, "所有権移転"));

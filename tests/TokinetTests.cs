@@ -15,8 +15,9 @@ namespace Legal.Tests
 {
     /// <summary>
     /// The stand-in online service (stubs/TokinetServer) on a free port of 127.0.0.1, its data folder in temp (one user,
-    /// a trusted CA in trust\), and an AppDomain whose config file points the endpoint's settings at it, as a program's
-    /// .exe.config does: the client code under test runs there, through <see cref="Client"/>.
+    /// a trusted CA in trust\), and an AppDomain whose config file points the endpoint's settings and the resource-URL
+    /// feed (web\WebMojResourceFeed.xml) at it, as a program's .exe.config does: the client code under test runs there,
+    /// through <see cref="Client"/> or another object made by <see cref="Create{T}"/>.
     /// </summary>
     public sealed class TokinetServerFixture : IDisposable
     {
@@ -39,10 +40,17 @@ namespace Legal.Tests
             var config = Path.Combine(DataFolder, "client.config");
             new XElement("configuration", new XElement("appSettings",
                 new[] { "ShinseiKyotsu", "ShinseiAnkenUketsuke", "ShinseiAnkenJokyoShokai" }.Select(service => new XElement("add",
-                    new XAttribute("key", "Tokinet.MojHonbanSite." + service), new XAttribute("value", Server.BaseAddress + service))))).Save(config);
+                    new XAttribute("key", "Tokinet.MojHonbanSite." + service), new XAttribute("value", Server.BaseAddress + service))),
+                new XElement("add", new XAttribute("key", "MojResourceFeedURL"), new XAttribute("value", Server.BaseAddress + "WebMojResourceFeed.xml")))).Save(config);
             var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(TokinetClient).Assembly.Location), ConfigurationFile = config };
             _domain = AppDomain.CreateDomain("TokinetClient", null, setup);
-            Client = (TokinetClient)_domain.CreateInstanceAndUnwrap(typeof(TokinetClient).Assembly.FullName, typeof(TokinetClient).FullName);
+            Client = Create<TokinetClient>();
+        }
+
+        /// <summary>An object of the test assembly made in the configured AppDomain (its calls run there).</summary>
+        public T Create<T>() where T : MarshalByRefObject
+        {
+            return (T)_domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
         }
 
         public string DataFolder { get; private set; }
