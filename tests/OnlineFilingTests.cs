@@ -85,12 +85,21 @@ namespace Legal.Tests
         // The session file 014's send dialog writes, one single-case request per folder, sent; its Results.
         private XElement Submit(params string[] ankenFolders)
         {
+            return Submit(ankenFolders.Select(f => new XElement("Request", new XAttribute("Type", "単件"), Anken(f))).ToArray());
+        }
+
+        private XElement Submit(params XElement[] requests)
+        {
             string session = Path.Combine(SecurityTests.NewTempDir(), "submit.xml");
             new XElement("SubmitSession", new XElement("Header", new XElement("UserID", User), new XElement("ServerType", "申請")),
-                new XElement("Requests", ankenFolders.Select(f => new XElement("Request", new XAttribute("Type", "単件"),
-                    new XElement("Anken", new XElement("AnkenID", Path.GetFileName(f)), new XElement("AnkenFolder", f), new XElement("TokiShoCode")))))).Save(session);
+                new XElement("Requests", requests)).Save(session);
             _client.Submit(session);
             return XElement.Load(session).Element("Results");
+        }
+
+        private static XElement Anken(string ankenFolder)
+        {
+            return new XElement("Anken", new XElement("AnkenID", Path.GetFileName(ankenFolder)), new XElement("AnkenFolder", ankenFolder), new XElement("TokiShoCode"));
         }
 
         private string ShinseiBango(string ankenFolder)
@@ -141,6 +150,21 @@ namespace Legal.Tests
 
             // sent once, a case is not sent again
             Assert.Contains("申請番号が設定されています", (string)Submit(a).Element("Error").Element("ErrorMessage"));
+        }
+
+        [Fact]
+        public void LinkedCasesAreSentInTheirOrderUntilOneIsNot()
+        {
+            string dir = SecurityTests.NewTempDir();
+            string[] cases = { Case(dir, "A"), Case(dir, "B"), Case(dir, "C", "委任状.exe"), Case(dir, "D") };
+
+            XElement results = Submit(new XElement("Request", new XAttribute("Type", "連件"), cases.Select(Anken)));
+
+            Assert.Equal(new[] { "A", "B" }, results.Elements("Result").Select(r => (string)r.Element("AnkenID")));
+            Assert.Equal(new[] { "C", "D" }, results.Elements("Error").Select(r => (string)r.Element("AnkenID")));
+            ShinseiAnkenSubmitInformation second = SdsAnkenFolder.Open(cases[1]).LoadAnkenTrace().SubmitInformation;
+            Assert.Equal(new[] { 2, 4 }, new[] { second.Seq, second.Total });
+            Assert.Null(SdsAnkenFolder.Open(cases[3]).LoadAnkenTrace());
         }
 
         [Fact]
