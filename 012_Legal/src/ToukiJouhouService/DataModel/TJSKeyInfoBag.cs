@@ -37,7 +37,45 @@ namespace Legal.ToukiJouhouService.DataModel
             set { _values["TJDataDir"] = value; }
         }
 
-        private string GetValue(string key)
+        /// <summary>
+        /// 物件の所在の情報（インフォーマ）ファイル
+        /// </summary>
+        public string InformerFPath
+        {
+            get { return GetValue("InformerFPath"); }
+            set { _values["InformerFPath"] = value; }
+        }
+
+        /// <summary>
+        /// 登記所のサイトコード
+        /// </summary>
+        public string SiteCode
+        {
+            get { return GetValue("SiteCode"); }
+            set { _values["SiteCode"] = value; }
+        }
+
+        /// <summary>
+        /// 登記所の名前
+        /// </summary>
+        public string SiteName
+        {
+            get { return GetValue("SiteName"); }
+            set { _values["SiteName"] = value; }
+        }
+
+        /// <summary>
+        /// 名前を指定して値を設定します（null は空文字にします）。
+        /// </summary>
+        public void SetValue(string key, string value)
+        {
+            _values[key] = value ?? string.Empty;
+        }
+
+        /// <summary>
+        /// 名前を指定して値を返します（無ければ空文字）。
+        /// </summary>
+        public string GetValue(string key)
         {
             string value;
             return _values.TryGetValue(key, out value) ? value : string.Empty;

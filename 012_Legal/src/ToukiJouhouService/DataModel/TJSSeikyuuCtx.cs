@@ -7,7 +7,8 @@ namespace Legal.ToukiJouhouService.DataModel
     /// <summary>
     /// 登記情報の請求1件（セッションの Requests と Results の要素）
     /// <code>
-    /// SeikyuuCtx/{ServiceKubun, State, ImportDataPath, FudousanJikou/Syurui, KeyInfoBag/*}
+    /// SeikyuuCtx/{ServiceKubun, State, ImportDataPath, WithSyoukaiBangou, UserAccount/{UserID, Password, AccountType},
+    ///     FudousanJikou/{Syurui, FudousanKind, ...}, KeyInfoBag/*}
     /// </code>
     /// </summary>
     public class TJSSeikyuuCtx
@@ -34,6 +35,24 @@ namespace Legal.ToukiJouhouService.DataModel
         public TJSKeyInfoBag KeyInfoBag { get; set; }
 
         /// <summary>
+        /// 照会番号付きの請求か（電子申請サービスから請求します）
+        /// </summary>
+        public bool WithSyoukaiBangou { get; set; }
+
+        /// <summary>
+        /// 登記情報提供サービスの利用者（無ければnull）
+        /// </summary>
+        public TJSUserAccount UserAccount { get; set; }
+
+        /// <summary>
+        /// ナビゲータが請求事項を入力して自動で進められる請求か（不動産の請求事項を持つ請求）
+        /// </summary>
+        public bool CanAutoNavigationType()
+        {
+            return FudousanJikou != null;
+        }
+
+        /// <summary>
         /// 複製を作ります（請求事項と鍵情報も複製します）。
         /// </summary>
         public TJSSeikyuuCtx MakeClone()
@@ -44,9 +63,14 @@ namespace Legal.ToukiJouhouService.DataModel
         internal XElement ToXml()
         {
             XElement element = new XElement("SeikyuuCtx",
-                new XElement("ServiceKubun", ServiceKubun),
-                new XElement("State", State),
-                new XElement("ImportDataPath", ImportDataPath ?? string.Empty));
+                new XElement("ServiceKubun", TJSSeikyuuSession.EnumName(ServiceKubun)),
+                new XElement("State", TJSSeikyuuSession.EnumName(State)),
+                new XElement("ImportDataPath", ImportDataPath ?? string.Empty),
+                new XElement("WithSyoukaiBangou", WithSyoukaiBangou));
+            if (UserAccount != null)
+            {
+                element.Add(UserAccount.ToXml());
+            }
             if (FudousanJikou != null)
             {
                 element.Add(FudousanJikou.ToXml());
@@ -61,6 +85,12 @@ namespace Legal.ToukiJouhouService.DataModel
             ctx.ServiceKubun = TJSSeikyuuSession.ParseEnum<TJSServiceKubun>(element.GetStringValue("ServiceKubun"));
             ctx.State = TJSSeikyuuSession.ParseEnum<TJSSeikyuuCtxState>(element.GetStringValue("State"));
             ctx.ImportDataPath = element.GetStringValue("ImportDataPath");
+            ctx.WithSyoukaiBangou = "true".Equals(element.GetStringValue("WithSyoukaiBangou"), System.StringComparison.OrdinalIgnoreCase);
+            XElement account = element.Element("UserAccount");
+            if (account != null)
+            {
+                ctx.UserAccount = TJSUserAccount.FromXml(account);
+            }
             XElement jikou = element.Element("FudousanJikou");
             if (jikou != null)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Xml.Linq;
 using Legal.Util.LXml;
 
@@ -7,7 +8,7 @@ namespace Legal.ToukiJouhouService.DataModel
     /// <summary>
     /// 登記情報の請求セッション：呼び出し側が請求（Requests）を書き、プログラムが結果（Results）を書き戻すファイル
     /// <code>
-    /// TJSSeikyuuSession/{ServiceKubun, State, Requests/SeikyuuCtx*, Results/SeikyuuCtx*}
+    /// TJSSeikyuuSession/{ServiceKubun, State, Requests/SeikyuuCtx*, Results/SeikyuuCtx*, AppParams/*}
     /// </code>
     /// </summary>
     public class TJSSeikyuuSession
@@ -32,17 +33,26 @@ namespace Legal.ToukiJouhouService.DataModel
         public TJSSeikyuuCtxCollection Results { get; set; }
 
         /// <summary>
+        /// 呼び出したプログラムと受け渡すパラメータ（無ければnull）
+        /// </summary>
+        public TJSAppParams AppParams { get; set; }
+
+        /// <summary>
         /// セッションファイルに保存します。
         /// </summary>
         public void Save(string path)
         {
             XElement root = new XElement("TJSSeikyuuSession",
-                new XElement("ServiceKubun", ServiceKubun),
-                new XElement("State", State),
+                new XElement("ServiceKubun", EnumName(ServiceKubun)),
+                new XElement("State", EnumName(State)),
                 Requests.ToXml("Requests"));
             if (Results != null)
             {
                 root.Add(Results.ToXml("Results"));
+            }
+            if (AppParams != null)
+            {
+                root.Add(AppParams.ToXml());
             }
             root.SaveByTransactStream(path);
         }
@@ -66,6 +76,11 @@ namespace Legal.ToukiJouhouService.DataModel
             {
                 session.Results = TJSSeikyuuCtxCollection.FromXml(results);
             }
+            XElement appParams = root.Element("AppParams");
+            if (appParams != null)
+            {
+                session.AppParams = TJSAppParams.FromXml(appParams);
+            }
             return session;
         }
 
@@ -79,6 +94,21 @@ namespace Legal.ToukiJouhouService.DataModel
                 return default(T);
             }
             return (T)Enum.Parse(typeof(T), value.Trim(), true);
+        }
+
+        /// <summary>
+        /// 列挙値の名前（同じ値の名前がいくつもあるときは最初に宣言された名前）
+        /// </summary>
+        internal static string EnumName<T>(T value) where T : struct
+        {
+            foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                if (field.GetValue(null).Equals(value))
+                {
+                    return field.Name;
+                }
+            }
+            return value.ToString();
         }
     }
 }
