@@ -241,7 +241,7 @@ namespace Legal.ToukiJouhouService.UI.Controls.TJSNavigator.WinForms.WebDoc
                 SeikyuuSyurui = jikou.Syurui;
                 Syubetsu = jikou.FudousanKind;
                 ChibanOrKaokuBangou = jikou.ChibanOrKaoku;
-                Kyoutan = jikou.Kyoutan;
+                Kyoutan = jikou.Kyoutan != TJSKyoutanSeikyuu.Nashi;
             }
 
             public bool Heisa

@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Shapes;
 using System.Windows.Controls;
 using Legal.ToukiJouhouService.DataModel;
-using Legal.TJSNavigator.Fudousan.Lib;
-using Legal.TJSNavigator.Syougyou.Lib;
 using Legal.TJSNavigator.Fudousan;
 using Legal.TJSNavigator.Syougyou;
 using Legal.TJSNavigator.UserConfig;

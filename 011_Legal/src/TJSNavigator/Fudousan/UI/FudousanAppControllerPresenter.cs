@@ -12,10 +12,7 @@ using System.Windows.Input;
 using System.Xml.Linq;
 using Legal.Util.Logging;
 using System.Windows;
-using Legal.FENROBEX.Butken.Page;
-using Legal.FENROBEX.Butken.Scraping.Datamodel;
 using System.IO.Packaging;
-using Legal.FENROBEX.Butken.Datamodel;
 using System.Windows.Interop;
 using Legal.FENROBEX.Site;
 

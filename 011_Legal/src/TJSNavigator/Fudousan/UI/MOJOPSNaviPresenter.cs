@@ -2,11 +2,8 @@ using System;
 using Legal.ToukiJouhouService.UI.Controls.TJSNavigator;
 using Legal.ToukiJouhouService.DataModel;
 using System.ComponentModel;
-using Legal.ToukiJouhouService.Entity.Form;
 using Legal.Util;
 using Legal.Util.Logging;
-using Legal.ToukiJouhouService.DataModel.ShoumenHanbetsu;
-using Legal.ToukiJouhouService.DataModel.OtsukisaiShoumenHanbetsu;
 using System.Windows;
 namespace Legal.TJSNavigator.Fudousan.UI
 {
