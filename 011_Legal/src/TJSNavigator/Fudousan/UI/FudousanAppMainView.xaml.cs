@@ -26,11 +26,11 @@ namespace Legal.TJSNavigator.Fudousan.UI
 		// UserControl
 		private void UserControl_Loaded(object sender, RoutedEventArgs e)
 		{
-			// bInit is never set, so every Loaded event calls OnInitUI again.
 			if (this.bInit)
 			{
 				return;
-			}			
+			}
+			this.bInit = true;
 			_presenter.OnInitUI(NaviBrowser.Engine);
 		}
 

@@ -26,9 +26,6 @@ namespace Legal.TJSNavigator.UserConfig.UI
             return _presenter;
         }
 
-        /// <summary>
-        /// bInit is never set to true here, so every Loaded event calls OnInitUI again.
-        /// </summary>
         private bool bInit = false;
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
@@ -36,6 +33,7 @@ namespace Legal.TJSNavigator.UserConfig.UI
             {
                 return;
             }
+            bInit = true;
 
             // The engine comes from the NaviBrowser named in XAML, so this must run after
             // InitializeComponent, which Loaded guarantees.

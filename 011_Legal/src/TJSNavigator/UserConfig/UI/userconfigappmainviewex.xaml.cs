@@ -9,10 +9,6 @@ namespace Legal.TJSNavigator.UserConfig.UI
     public partial class UserConfigAppMainViewEX : UserControl
     {
         UserConfigAppMainPresenter _presenter;
-        /// <summary>
-        /// Nothing sets this, so the check in UserControl_Loaded never returns early and Loaded
-        /// runs OnInitUI every time.
-        /// </summary>
         bool bInit = false;
 
         public UserConfigAppMainViewEX()
@@ -32,6 +28,7 @@ namespace Legal.TJSNavigator.UserConfig.UI
         {
             if (bInit)
                 return;
+            bInit = true;
 
             _presenter.OnInitUI(NaviBrowser.Engine);
         }

@@ -21,7 +21,7 @@ namespace Legal.TJSNavigator.UI.Controls.TJSNaviBrowser
 
             //data
             PrefectureAreaListVM vModel = new PrefectureAreaListVM();
-            // Each area row binds Name and Prefectures, and the template shows each prefecture as
+            // Each area row binds AreaName and Prefectures, and the template shows each prefecture as
             // a hyperlink.
             PrefList.ItemsSource = vModel.Areas;
     }
