@@ -314,9 +314,9 @@ namespace Legal.G2Bridge.Tokinet.DataModel
 
                             {
                                 // The file token is added from a real file, so the XML is staged
-                                // under %TEMP%\Legal named after the user. The Legal directory
-                                // must already exist or Save throws.
+                                // under %TEMP%\Legal named after the user.
                                 string filename = Path.Combine(Path.Combine(Path.GetTempPath(), @"Legal"), info.UserName + ".xml");
+                                Directory.CreateDirectory(Path.GetDirectoryName(filename));
                                 rirekiDoc.Save(filename);
                                 folder.addFileDataToken(filename, IntPtr.Zero);
                                 // The temp copy holds passwords, so it is removed right after it
