@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Globalization;
 using System.Xml.Linq;
 
@@ -9,11 +8,21 @@ namespace Legal.ToukiJouhouService.DataModel
     /// </summary>
     public class TJSAppParams
     {
-        private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
+        private readonly TJSKeyInfoBag _values;
+
+        public TJSAppParams()
+            : this(new TJSKeyInfoBag())
+        {
+        }
+
+        private TJSAppParams(TJSKeyInfoBag values)
+        {
+            _values = values;
+        }
 
         public void SetValue(string name, string value)
         {
-            _values[name] = value;
+            _values.SetValue(name, value);
         }
 
         /// <summary>
@@ -21,28 +30,19 @@ namespace Legal.ToukiJouhouService.DataModel
         /// </summary>
         public string GetValue(string name)
         {
-            string value;
-            return _values.TryGetValue(name, out value) ? value : null;
+            return _values.Contains(name) ? _values.GetValue(name) : null;
         }
 
         internal XElement ToXml()
         {
-            XElement element = new XElement("AppParams");
-            foreach (KeyValuePair<string, string> pair in _values)
-            {
-                element.Add(new XElement(pair.Key, pair.Value));
-            }
+            XElement element = _values.ToXml();
+            element.Name = "AppParams";
             return element;
         }
 
         internal static TJSAppParams FromXml(XElement element)
         {
-            TJSAppParams appParams = new TJSAppParams();
-            foreach (XElement child in element.Elements())
-            {
-                appParams._values[child.Name.LocalName] = child.Value;
-            }
-            return appParams;
+            return new TJSAppParams(TJSKeyInfoBag.FromXml(element));
         }
     }
 

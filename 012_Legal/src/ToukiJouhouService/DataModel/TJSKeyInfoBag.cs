@@ -73,6 +73,14 @@ namespace Legal.ToukiJouhouService.DataModel
         }
 
         /// <summary>
+        /// 名前の値があるか
+        /// </summary>
+        public bool Contains(string key)
+        {
+            return _values.ContainsKey(key);
+        }
+
+        /// <summary>
         /// 名前を指定して値を返します（無ければ空文字）。
         /// </summary>
         public string GetValue(string key)
