@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Legal.ToukiJouhouService.DataModel;
 using Legal.ToukiJouhouService.UI.Controls.TJSNavigator.WinForms.WebDoc;
@@ -31,6 +32,14 @@ namespace Legal.ToukiJouhouService.UI.Controls.TJSNavigator.WinForms
             _syozai = new TJSSyozaiSelectionCtx(Ctx.FudousanJikou == null ? null : Ctx.FudousanJikou.SyozaiCtx.SyozaiText);
         }
 
+        /// <summary>
+        /// 請求事項を送った後のPDFだけを登記情報としてダウンロードします。
+        /// </summary>
+        protected override bool IsDownload(Uri url)
+        {
+            return _submitted && base.IsDownload(url);
+        }
+
         protected override void OnPage(HtmlDocument doc, string title)
         {
             if (TJWdFudousanSeikyuuInputPage.IsMatchTitle(title))
@@ -44,7 +53,7 @@ namespace Legal.ToukiJouhouService.UI.Controls.TJSNavigator.WinForms
                     Execute(new TJWdSeikyuuKakuninPage(), TJSCmdType.Seikyuu, null);
                 }
             }
-            else if (TJWdDownloadPage.IsMatchDocument(doc))
+            else if (_submitted && TJWdDownloadPage.IsMatchDocument(doc))
             {
                 Execute(new TJWdDownloadPage(), TJSCmdType.DownloadContents, null);
             }
