@@ -25,6 +25,38 @@ namespace Legal.FENROBEX.Tokinet.WSClient
         }
 
         /// <summary>
+        /// 発行者の別名
+        /// </summary>
+        public string IssuerAltName
+        {
+            get { return _response.issuerAltName; }
+        }
+
+        /// <summary>
+        /// 所有者の別名
+        /// </summary>
+        public string SubjectAltName
+        {
+            get { return _response.subjectAltName; }
+        }
+
+        /// <summary>
+        /// 証明書ポリシー
+        /// </summary>
+        public string CertificatePolicies
+        {
+            get { return _response.certificatePolicies; }
+        }
+
+        /// <summary>
+        /// CRL 配布点
+        /// </summary>
+        public string CRLDistributionPoints
+        {
+            get { return _response.cRLDistributionPoints; }
+        }
+
+        /// <summary>
         /// 確認日時 (サービスの応答の Date ヘッダー。ないときは null)
         /// </summary>
         public DateTime? VerifyDate
