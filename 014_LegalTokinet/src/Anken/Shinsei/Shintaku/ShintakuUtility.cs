@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Legal.G2Bridge.Tokinet.LW;
 using Legal.FENROBEX.Tokinet.DataModel;
 using Legal.Util;
 using Legal.Util.Logging;

@@ -1,13 +1,8 @@
 using System;
 using Legal.UI.Util.MVVM;
 using System.IO;
-using Legal.G2Bridge.ECData.DataModel.Moj;
-using Legal.Db.DBModel;
 using Legal.Util.Logging;
 using HtmlAgilityPack;
-using Legal.Tokinet.Anken.XContents;
-using Legal.G2Bridge.LTokinet;
-using Legal.Tokinet.Anken.Properties;
 
 namespace Legal.Tokinet.Anken.Shinsei.Shintaku
 {
