@@ -2,19 +2,13 @@ using System;
 using Legal.UI.Util.MVVM;
 using Legal.Tokinet.Anken.Juryo;
 using System.Windows;
-using Legal.G2Bridge.Tokinet.LTokinetAnken;
 using Legal.Util.Logging;
 using Legal.G2Bridge.G2ENV;
 using System.Windows.Controls;
-using Legal.G2Bridge.LTokinetSubmit;
-using Legal.G2Bridge.LTokinet;
 using Legal.G2Bridge.Tokinet;
 using Legal.Util.LXml;
-using Legal.Tokinet.Anken.PDFViewer;
-using Legal.Tokinet.Anken.XContents;
 using Legal.Tokinet.Anken.Shinsei.Shintaku;
 using Legal.Tokinet.Anken.HtmlPrint;
-using Legal.Tokinet.Anken.Jyuryoshoufu;
 
 namespace Legal.Tokinet.Anken
 {
