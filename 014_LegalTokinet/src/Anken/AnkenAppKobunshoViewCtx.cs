@@ -5,7 +5,6 @@ using System.Windows;
 using Legal.Util;
 
 using Legal.FENROBEX.Tokinet.DataModel;
-using Legal.Tokinet.Anken.Common;
 
 using G2BridgeAnken = Legal.G2Bridge.Tokinet.DataModel.Anken;
 

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Legal.Util;
 using System.IO;
-using Legal.G2Bridge.Tokinet.LW;
 using System.Reflection;
 using HtmlAgilityPack;
 namespace Legal.Tokinet.KobunshoValidate
