@@ -7,12 +7,9 @@ using System.Windows.Controls;
 using Legal.Util;
 using Legal.UI.Util.MVVM;
 using Legal.UI.Util.Print.Html;
-using Legal.G2Bridge.Tokinet.DataModel.WKICLogin;
 using Legal.FENROBEX.Tokinet.DataModel;
-using Legal.FENROBEX.Tokinet.WKICShinseiEdit;
 
 using HtmlAgilityPack;
-using Legal.UI.Util.Print.Pdf;
 using Legal.Tokinet.Anken.Shinsei;
 
 namespace Legal.Tokinet.Anken.Nofu
