@@ -25,35 +25,35 @@ namespace Legal.FENROBEX.Tokinet.WSClient
         }
 
         /// <summary>
-        /// 発行者の別名
+        /// 発行者の別名（ないときは空文字）
         /// </summary>
         public string IssuerAltName
         {
-            get { return _response.issuerAltName; }
+            get { return _response.issuerAltName ?? string.Empty; }
         }
 
         /// <summary>
-        /// 所有者の別名
+        /// 所有者の別名（ないときは空文字）
         /// </summary>
         public string SubjectAltName
         {
-            get { return _response.subjectAltName; }
+            get { return _response.subjectAltName ?? string.Empty; }
         }
 
         /// <summary>
-        /// 証明書ポリシー
+        /// 証明書ポリシー（ないときは空文字）
         /// </summary>
         public string CertificatePolicies
         {
-            get { return _response.certificatePolicies; }
+            get { return _response.certificatePolicies ?? string.Empty; }
         }
 
         /// <summary>
-        /// CRL 配布点
+        /// CRL 配布点（ないときは空文字）
         /// </summary>
         public string CRLDistributionPoints
         {
-            get { return _response.cRLDistributionPoints; }
+            get { return _response.cRLDistributionPoints ?? string.Empty; }
         }
 
         /// <summary>
