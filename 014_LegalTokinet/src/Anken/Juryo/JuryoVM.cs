@@ -1,5 +1,4 @@
 using System;
-using System.Net;
 using System.Text;
 
 using HtmlAgilityPack;
@@ -41,7 +40,7 @@ namespace Legal.Tokinet.Anken.Juryo
                 HtmlNode body = doc.DocumentNode.SelectSingleNode("//body");
                 HtmlNode pre = doc.CreateElement("pre");
                 pre.SetAttributeValue("style", body.SelectSingleNode("pre").GetAttributeValue("style", string.Empty));
-                pre.InnerHtml = WebUtility.HtmlEncode(GetJuryoText());
+                pre.InnerHtml = HtmlDocument.HtmlEncode(GetJuryoText());
                 body.AppendChild(pre);
                 return doc.DocumentNode.OuterHtml;
             }

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 
+using HtmlAgilityPack;
 using Legal.FENROBEX.Tokinet.DataModel;
 using Legal.Tokinet.Anken.Kobunsho.Kenshou;
 using Legal.Tokinet.Anken.Shinsei;
@@ -123,10 +123,10 @@ namespace Legal.Tokinet.Anken.Kobunsho
                 values["検証者"] = SyoruiTemplateBase.FillText(_template.Kensyosya, getValue);
                 string text = SyoruiTemplateBase.FillText(_template.Text, getValue);
 
-                return "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /><title>" + WebUtility.HtmlEncode(_template.Title) + "</title></head>"
+                return "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /><title>" + HtmlDocument.HtmlEncode(_template.Title) + "</title></head>"
                     + "<body style=\"font-family:'" + _request.FontName + "';\">"
-                    + "<div style=\"font-size:" + _template.TitleSize + "pt; text-align:center;\">" + WebUtility.HtmlEncode(_template.Title) + "</div><br/>"
-                    + "<div style=\"font-size:" + _template.ContentSize + "pt;\">" + WebUtility.HtmlEncode(text).Replace("\r\n", "<br/>") + "</div>"
+                    + "<div style=\"font-size:" + _template.TitleSize + "pt; text-align:center;\">" + HtmlDocument.HtmlEncode(_template.Title) + "</div><br/>"
+                    + "<div style=\"font-size:" + _template.ContentSize + "pt;\">" + HtmlDocument.HtmlEncode(text).Replace("\r\n", "<br/>") + "</div>"
                     + "</body></html>";
             }
         }
