@@ -5,8 +5,10 @@ using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
 using Legal.FENROBEX.Tokinet.DataModel;
 using Legal.FENROBEX.Tokinet.WSClient;
+using Legal.G2Bridge.Tokinet.DataModel;
 using Legal.Security.Crypto;
-using Legal.Tokinet.ShinseishaJoho;
+using Legal.Tokinet;
+using Legal.Tokinet.KobunshoValidate;
 using Org.BouncyCastle.Crypto;
 using TokinetStandIn;
 using Xunit;
@@ -65,10 +67,24 @@ namespace Legal.Tests
     /// <summary>The client-side calls of the jobs, made in the fixture's configured AppDomain.</summary>
     public class TokinetClient : MarshalByRefObject
     {
-        // 014: the applicant-ID check of a session file.
-        public void RunShinseishaJoho(string sessionFile)
+        // 014: LTokinet.exe's start with its arguments (the applicant-ID check of a session file), the exit code.
+        public int RunLTokinet(params string[] args)
         {
-            new ShinseishaJohoCtx { SessionFileName = sessionFile }.Run();
+            return new LTokinetApp().Run(args);
+        }
+
+        // 014 KobunshoValidateCtx without its dialogs: the applicant ID registered in the key safe, the data set validated,
+        // the report's HTML; returns the signature result, the first certificate's result code and the HTML.
+        public string[] ValidateKobunsho(string folder)
+        {
+            FilingModelTests.UseSymbols();
+            TokinetShinseiUserSafe.AddTokinetShinseiUserID(new TokinetShinseiUserID { id = "shinsei01", password = "pass 01" });
+            using (var validator = new KobunshoValidator { TargetFolder = folder })
+            {
+                validator.Validate();
+                return new[] { validator.VerifyResult.SignatureVerifyResults.Single().VerifyAllSignature.ToString(),
+                    validator.VerifyResult.CertVerifyResults.First().VerifyResult.ToString(), new KobunshoValidatorVM(validator).HtmlData };
+            }
         }
 
         // 021 ValidatorVM.VerifyResultVM.OnValidityCheck without its dialogs: the row's signer certificate (as the row gets it)
@@ -86,7 +102,8 @@ namespace Legal.Tests
         }
     }
 
-    // The applicant-ID check (014 ShinseishaJohoCtx) and the validator's online certificate check (021) against the stand-in.
+    // The applicant-ID check (014 ShinseishaJohoCtx, started as LTokinet.exe starts it), the official-document validation (014)
+    // and the validator's online certificate check (021) against the stand-in.
     public class TokinetTests : IClassFixture<TokinetServerFixture>
     {
         private readonly TokinetServerFixture _fixture;
@@ -107,7 +124,7 @@ namespace Legal.Tests
                 + "<Request><UserID>shinsei01</UserID><UserPassword>wrong</UserPassword><ServerType>申請</ServerType></Request>"
                 + "</Requests></Session>");
 
-            _fixture.Client.RunShinseishaJoho(session);
+            Assert.Equal(0, _fixture.Client.RunLTokinet("/Action=ShinseishaJoho", "/SessionFile=" + session));
 
             XElement[] results = XElement.Load(session).Element("Results").Elements("Result").ToArray();
             Assert.Equal(2, results.Length);
@@ -131,6 +148,27 @@ namespace Legal.Tests
             Assert.Equal("有効", valid[0]);
             Assert.NotEqual("", valid[1]);
             Assert.Equal("無効", _fixture.Client.CheckSignerOnline(untrusted, "shinsei01", "pass 01")[0]);
+        }
+
+        // KobunshoValidate: a data set signed with a certificate the service trusts is unchanged and valid; after its cover
+        // document changes, the signature no longer verifies. The report carries both results.
+        [Fact]
+        public void OfficialDocumentSignedWithATrustedCertificateIsValidUntilItChanges()
+        {
+            string pfx = SecurityTests.MakePfx(SecurityTests.NewTempDir(), "pfx-pw", _fixture.Ca, _fixture.CaKey);
+            string dataSet = CaseViewTests.WriteDataSet(SecurityTests.NewTempDir(), "K0001", "登記完了証", pfx);
+
+            string[] valid = _fixture.Client.ValidateKobunsho(dataSet);
+            Assert.Equal(new[] { "True", "0" }, valid.Take(2));
+            Assert.Contains("電子公文書の内容は，変更・改ざんされていません。", valid[2]);
+            Assert.Contains("OK　（この電子署名には，有効な電子証明書が使われています。）", valid[2]);
+            Assert.Contains("CN=署名者テスト", valid[2]);
+
+            string kagami = Path.Combine(dataSet, "K0001.xml");
+            File.WriteAllText(kagami, File.ReadAllText(kagami).Replace("<件名>登記完了証", "<件名>登記識別情報"));
+            string[] changed = _fixture.Client.ValidateKobunsho(dataSet);
+            Assert.Equal(new[] { "False", "0" }, changed.Take(2));
+            Assert.Contains("電子公文書の内容は，変更・改ざんされています。", changed[2]);
         }
 
         private static string SignedCase(string pfx)
