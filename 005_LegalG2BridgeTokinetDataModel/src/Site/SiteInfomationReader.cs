@@ -67,6 +67,22 @@ namespace Legal.G2Bridge.Tokinet.DataModel.Site
         }
 
         /// <summary>
+        /// 読んだレコードの登記所コード
+        /// </summary>
+        public string ToukisyoCode
+        {
+            get { return _current.ToukisyoCode; }
+        }
+
+        /// <summary>
+        /// 読んだレコードの都道府県
+        /// </summary>
+        public string Prefecture
+        {
+            get { return _current.Prefecture; }
+        }
+
+        /// <summary>
         /// 読んだレコードの複製を返します。
         /// </summary>
         public SiteDataRecord GetCloneRecord()

@@ -39,9 +39,17 @@ namespace Legal.G2Bridge.Tokinet.DataModel.Site
         {
             // Reads site_information.csv from the newest resource folder for this kubun's resource
             // type, so each call sees the latest downloaded resources.
-            string siteInfoFile=Path.Combine(ResourceUpdateManager.Instance.GetLastestResouceFolder(ResourceUpdateManager.GetResourceType(kubun)), "site_information.csv");
+            string siteInfoFile=GetSiteInfoFilePath(kubun);
 
             return new TokishoSiteSet(kubun,siteInfoFile );
+        }
+
+        /// <summary>
+        /// 区分のサイト情報（最新のダウンロード済みリソースの site_information.csv）のパス
+        /// </summary>
+        public static string GetSiteInfoFilePath(TokishoSiteSetKubun kubun)
+        {
+            return Path.Combine(ResourceUpdateManager.Instance.GetLastestResouceFolder(ResourceUpdateManager.GetResourceType(kubun)), "site_information.csv");
         }
     }
 }

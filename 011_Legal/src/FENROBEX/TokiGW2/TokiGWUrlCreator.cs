@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.IO;
+using Legal.G2Bridge.Tokinet.DataModel.DownloadResource;
 
 namespace Legal.FENROBEX.TokiGW2
 {
@@ -15,8 +16,9 @@ namespace Legal.FENROBEX.TokiGW2
         
         private static string GetTokiGWUrlBase()
         {
-            // Only the newer gateway address is used.
-            return TOKI_GW_2013_URL;
+            // リソースURLのフィードが示す登記ゲートウェイ（フィードに無ければ新しい方のアドレス）
+            Uri gateway = MojReresourceURLFinder.Instance.GetToukiGatewayURL();
+            return gateway != null ? gateway.ToString() : TOKI_GW_2013_URL;
         }
 
         public const String KIND_PROPERTY = "PROPERTY";
@@ -36,8 +38,8 @@ namespace Legal.FENROBEX.TokiGW2
         {
         	string koyuJoho = GenerateKoyuJoho();
         	string tokiKind = kind == TokiGWKind.COMMERCE ? KIND_COMMERCE : KIND_PROPERTY;
-        	// sitecode and mode are always the same fixed values.
-        	string tokiSitecode = "0000";
+        	// サイトコードの指定が無ければ "0000"。mode はいつも "0"。
+        	string tokiSitecode = string.IsNullOrEmpty(sitecode) ? "0000" : sitecode;
         	// Any specific value other than Otsugo sends "any".
         	string tokiSpecific = specific == TokiGWSpecific.Otsugo ? "true" : "any";
         	string tokiMode = "0";

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Legal.Util.Logging;
 using Legal.Util;
 using System.Security.Cryptography;
-using Legal.TJSNavigator.Syougyou.Logic;
 using Legal.TJSNavigator.UI;
 using Legal.TJSNavigator.Syougyou.UI;
 using Legal.TJSNavigator.Syougyou;

@@ -8,6 +8,7 @@ using Legal.UI.Util.MVVM;
 using Legal.FENROBEX.TokiGW2;
 using Legal.ToukiJouhouService.DataModel;
 using Legal.FENROBEX.Site;
+using Legal.G2Bridge.Tokinet.DataModel.Site;
 using Legal.TJSNavigator.Fudousan.UI;
 
 namespace Legal.TokiGWAppLib.MOJOPS
