@@ -36,9 +36,8 @@ namespace Legal.Tests
         // web\WebMojResourceFeed.xml.
         public class FeedClient : MarshalByRefObject
         {
-            // A fresh finder (no feed read yet, no cached feed): the addresses of the form resource and the deposit
-            // offices' site list, and whether it knows the registry gateway.
-            public string[] FindUrls()
+            // The next MojReresourceURLFinder.Instance is new and reads the feed again (no cached feed).
+            internal static void UseFreshFinder()
             {
                 FilingModelTests.UseSymbols();
                 string cache = Path.Combine(Path.GetTempPath(), "Legal", "MojResourceURL");
@@ -47,6 +46,13 @@ namespace Legal.Tests
                     Directory.Delete(cache, true);
                 }
                 typeof(MojReresourceURLFinder).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+
+            // A fresh finder (no feed read yet, no cached feed): the addresses of the form resource and the deposit
+            // offices' site list, and whether it knows the registry gateway.
+            public string[] FindUrls()
+            {
+                UseFreshFinder();
                 MojReresourceURLFinder finder = MojReresourceURLFinder.Instance;
                 return new[] { finder.GetURL(DownloadResourceType.Yoshiki), finder.GetURL(DownloadResourceType.SiteKyoutaku) }
                     .Select(url => url == null ? null : url.ToString()).Concat(new[] { (finder.GetToukiGatewayURL() != null).ToString() }).ToArray();
