@@ -40,12 +40,18 @@ namespace Legal.Tests
             internal static void UseFreshFinder()
             {
                 FilingModelTests.UseSymbols();
+                ForgetCachedFeed();
+                typeof(MojReresourceURLFinder).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+
+            // The finder's feed cache (shared by every AppDomain) is dropped: the next finder reads the shipped feed.
+            internal static void ForgetCachedFeed()
+            {
                 string cache = Path.Combine(Path.GetTempPath(), "Legal", "MojResourceURL");
                 if (Directory.Exists(cache))
                 {
                     Directory.Delete(cache, true);
                 }
-                typeof(MojReresourceURLFinder).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
 
             // A fresh finder (no feed read yet, no cached feed): the addresses of the form resource and the deposit

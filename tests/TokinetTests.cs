@@ -67,6 +67,8 @@ namespace Legal.Tests
         {
             AppDomain.Unload(_domain);
             Server.Dispose();
+            // A feed served here and cached by a finder in the domain is not left to the other tests' finders.
+            DownloadResourceTests.FeedClient.ForgetCachedFeed();
         }
     }
 
