@@ -65,6 +65,16 @@ namespace Legal.Tests
             }
         }
 
+        // The stand-in serves a resource-URL feed of one item: http://www.legal.co.jp/id/Moj/Resource/<item> at link.
+        internal static void ServeFeed(TokinetServerFixture fixture, string item, string link)
+        {
+            Directory.CreateDirectory(Path.Combine(fixture.DataFolder, "web"));
+            File.WriteAllText(Path.Combine(fixture.DataFolder, "web", "WebMojResourceFeed.xml"),
+                "<feed xmlns=\"http://www.w3.org/2005/Atom\"><id>f</id><title>t</title><updated>2024-04-01T00:00:00Z</updated>"
+                + "<entry><id>http://www.legal.co.jp/id/Moj/Resource/" + item + "</id><title>y</title><updated>2024-04-01T00:00:00Z</updated>"
+                + "<link href=\"" + link + "\"/></entry></feed>");
+        }
+
         [Fact]
         public void ResourceAddressComesFromTheServedFeedAndFromTheShippedFeedWhileItCannotBeRead()
         {
@@ -76,11 +86,7 @@ namespace Legal.Tests
                 Assert.Equal("True", shipped[2]);
 
                 string yoshiki = fixture.Server.BaseAddress + "Yoshiki.zip";
-                Directory.CreateDirectory(Path.Combine(fixture.DataFolder, "web"));
-                File.WriteAllText(Path.Combine(fixture.DataFolder, "web", "WebMojResourceFeed.xml"),
-                    "<feed xmlns=\"http://www.w3.org/2005/Atom\"><id>f</id><title>t</title><updated>2024-04-01T00:00:00Z</updated>"
-                    + "<entry><id>http://www.legal.co.jp/id/Moj/Resource/Yoshiki</id><title>y</title><updated>2024-04-01T00:00:00Z</updated>"
-                    + "<link href=\"" + yoshiki + "\"/></entry></feed>");
+                ServeFeed(fixture, "Yoshiki", yoshiki);
                 string[] served = client.FindUrls();
                 Assert.Equal(yoshiki, served[0]);
                 Assert.Null(served[1]);

@@ -97,11 +97,7 @@ namespace Legal.Tests
             using (var fixture = new TokinetServerFixture())
             {
                 string gateway = fixture.Server.BaseAddress + "ToukiGateway/search";
-                Directory.CreateDirectory(Path.Combine(fixture.DataFolder, "web"));
-                File.WriteAllText(Path.Combine(fixture.DataFolder, "web", "WebMojResourceFeed.xml"),
-                    "<feed xmlns=\"http://www.w3.org/2005/Atom\"><id>f</id><title>t</title><updated>2024-04-01T00:00:00Z</updated>"
-                    + "<entry><id>http://www.legal.co.jp/id/Moj/Resource/ToukiGateway</id><title>g</title><updated>2024-04-01T00:00:00Z</updated>"
-                    + "<link href=\"" + gateway + "\"/></entry></feed>");
+                DownloadResourceTests.ServeFeed(fixture, "ToukiGateway", gateway);
                 GatewayClient client = fixture.Create<GatewayClient>();
 
                 string url = client.GenerateUrl(TokiGWKind.PROPERTY, "0101", TokiGWSpecific.Kogo);
