@@ -36,21 +36,43 @@ namespace Legal.Tests
         // web\WebMojResourceFeed.xml.
         public class FeedClient : MarshalByRefObject
         {
-            // A fresh finder (no feed read yet, no cached feed): the addresses of the form resource and the deposit
-            // offices' site list, and whether it knows the registry gateway.
-            public string[] FindUrls()
+            // The next MojReresourceURLFinder.Instance is new and reads the feed again (no cached feed).
+            internal static void UseFreshFinder()
             {
                 FilingModelTests.UseSymbols();
+                ForgetCachedFeed();
+                typeof(MojReresourceURLFinder).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+
+            // The finder's feed cache (shared by every AppDomain) is dropped: the next finder reads the shipped feed.
+            internal static void ForgetCachedFeed()
+            {
                 string cache = Path.Combine(Path.GetTempPath(), "Legal", "MojResourceURL");
                 if (Directory.Exists(cache))
                 {
                     Directory.Delete(cache, true);
                 }
-                typeof(MojReresourceURLFinder).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+
+            // A fresh finder (no feed read yet, no cached feed): the addresses of the form resource and the deposit
+            // offices' site list, and whether it knows the registry gateway.
+            public string[] FindUrls()
+            {
+                UseFreshFinder();
                 MojReresourceURLFinder finder = MojReresourceURLFinder.Instance;
                 return new[] { finder.GetURL(DownloadResourceType.Yoshiki), finder.GetURL(DownloadResourceType.SiteKyoutaku) }
                     .Select(url => url == null ? null : url.ToString()).Concat(new[] { (finder.GetToukiGatewayURL() != null).ToString() }).ToArray();
             }
+        }
+
+        // The stand-in serves a resource-URL feed of one item: http://www.legal.co.jp/id/Moj/Resource/<item> at link.
+        internal static void ServeFeed(TokinetServerFixture fixture, string item, string link)
+        {
+            Directory.CreateDirectory(Path.Combine(fixture.DataFolder, "web"));
+            File.WriteAllText(Path.Combine(fixture.DataFolder, "web", "WebMojResourceFeed.xml"),
+                "<feed xmlns=\"http://www.w3.org/2005/Atom\"><id>f</id><title>t</title><updated>2024-04-01T00:00:00Z</updated>"
+                + "<entry><id>http://www.legal.co.jp/id/Moj/Resource/" + item + "</id><title>y</title><updated>2024-04-01T00:00:00Z</updated>"
+                + "<link href=\"" + link + "\"/></entry></feed>");
         }
 
         [Fact]
@@ -64,11 +86,7 @@ namespace Legal.Tests
                 Assert.Equal("True", shipped[2]);
 
                 string yoshiki = fixture.Server.BaseAddress + "Yoshiki.zip";
-                Directory.CreateDirectory(Path.Combine(fixture.DataFolder, "web"));
-                File.WriteAllText(Path.Combine(fixture.DataFolder, "web", "WebMojResourceFeed.xml"),
-                    "<feed xmlns=\"http://www.w3.org/2005/Atom\"><id>f</id><title>t</title><updated>2024-04-01T00:00:00Z</updated>"
-                    + "<entry><id>http://www.legal.co.jp/id/Moj/Resource/Yoshiki</id><title>y</title><updated>2024-04-01T00:00:00Z</updated>"
-                    + "<link href=\"" + yoshiki + "\"/></entry></feed>");
+                ServeFeed(fixture, "Yoshiki", yoshiki);
                 string[] served = client.FindUrls();
                 Assert.Equal(yoshiki, served[0]);
                 Assert.Null(served[1]);
