@@ -25,6 +25,14 @@ namespace Legal.FENROBEX.Tokinet.DataModel
         }
 
         /// <summary>
+        /// 文書の署名をすべて外します（保存は Save で行います）。
+        /// </summary>
+        public void RemoveSigns()
+        {
+            RemoveAllSignatures();
+        }
+
+        /// <summary>
         /// 署名を文書に加えます。
         /// </summary>
         protected abstract void OnAddSign(IPkiKeyPairToken kpToken);
