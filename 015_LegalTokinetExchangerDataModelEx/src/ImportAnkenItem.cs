@@ -5,5 +5,14 @@ namespace Legal.Tokinet.Exchanger.DataModel.Exchange
     /// </summary>
     internal class ImportAnkenItem
     {
+        /// <summary>
+        /// 入力Zipの中の案件のZipファイル名（export.xml のファイル名）
+        /// </summary>
+        public string ZipFileName { get; set; }
+
+        /// <summary>
+        /// 案件のZipを展開したフォルダ
+        /// </summary>
+        public string AnkenFolderPath { get; set; }
     }
 }
