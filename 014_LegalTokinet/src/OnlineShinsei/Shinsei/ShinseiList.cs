@@ -91,7 +91,7 @@ namespace Legal.Tokinet.OnlineShinsei.Shinsei
                                         // Folders with no readable unit state are deleted from
                                         // disk here, so a rebuild can remove data as well as list
                                         // it.
-                                        if (unit.SyoriStatus == OLShinseiUnit.SyoriStatusType.None)
+                                        if (unit.SyoriStatus == OLShinseiSyoriStatus.None)
                                         {
                                             //OLShinseiUnit.xmlが作成されていない場合は、この案件フォルダは無効なので削除
                                             unit.DeleteAnkenFolder();
