@@ -850,7 +850,7 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 											break;
 										}
 										if (ichiran != null) {
-											AddList(unit);
+											ichiran.AddList(unit);
 											ichiran.RefreshList();
 											cnt++;
 										}

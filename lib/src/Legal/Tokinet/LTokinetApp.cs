@@ -1,7 +1,10 @@
 using System;
+using System.Windows.Interop;
 
 using Legal.Tokinet.Anken;
 using Legal.Tokinet.KobunshoValidate;
+using Legal.Tokinet.OnlineShinsei.Shinsei;
+using Legal.Tokinet.OnlineShinsei.UI;
 using Legal.Tokinet.ShinseishaJoho;
 using Legal.Util;
 
@@ -10,6 +13,8 @@ namespace Legal.Tokinet
     /// <summary>
     /// オンライン申請のアプリケーション（LTokinet.exe）。
     /// 引数 "/Action=処理 /SessionFile=セッションファイル [/TargetFolder=フォルダ]" の処理を実行します。
+    /// オンライン申請一覧は "/Action=OLShinseiIchiran /dataFolder=データフォルダ /userProf=利用者設定ファイル
+    /// [/id=申請ID /type=種別 /tdate=登録日(yyyyMMdd) /act=hosei|torisage] [/hwnd=親ウィンドウ]" です。
     /// </summary>
     public class LTokinetApp
     {
@@ -23,6 +28,8 @@ namespace Legal.Tokinet
         public const string ActionKobunshoValidate = "KobunshoValidate";
         /// <summary>申請者情報の確認</summary>
         public const string ActionShinseishaJoho = "ShinseishaJoho";
+        /// <summary>オンライン申請一覧</summary>
+        public const string ActionOLShinseiIchiran = "OLShinseiIchiran";
 
         /// <summary>
         /// 起動。引数の処理を実行し、その終了コードを返します。
@@ -58,7 +65,29 @@ namespace Legal.Tokinet
                 ctx.Run();
                 return ctx.ExitCode;
             }
+            if (IsAction(action, ActionOLShinseiIchiran))
+            {
+                // 名前は "=" まで見る（"/act" が "/Action" に当たらないように）
+                return RunOLShinseiIchiran(new OLShinseiIchiranCtx(AppStartupArgs.GetValue(args, "/dataFolder="),
+                    AppStartupArgs.GetValue(args, "/userProf="), AppStartupArgs.GetValue(args, "/id="), AppStartupArgs.GetValue(args, "/type="),
+                    AppStartupArgs.GetValue(args, "/tdate="), AppStartupArgs.GetValue(args, "/act="), AppStartupArgs.GetValue(args, "/hwnd=")));
+            }
             throw new ArgumentException("処理(" + action + ")が指定されていません");
+        }
+
+        /// <summary>
+        /// オンライン申請一覧を開き、閉じるまで待ちます。処理状況へ戻るなら 1、閉じたなら 0 を返します。
+        /// </summary>
+        private static int RunOLShinseiIchiran(OLShinseiIchiranCtx ctx)
+        {
+            OLShinseiIchiranUtility.Instance.Ctx = ctx;
+            OLShinseiIchiran window = new OLShinseiIchiran();
+            window.DataContext = new OLShinseiIchiransVM(ctx, window);
+            if (ctx.HWndOwner != IntPtr.Zero)
+            {
+                new WindowInteropHelper(window).Owner = ctx.HWndOwner;
+            }
+            return window.ShowDialog() == true ? 1 : 0;
         }
 
         private static bool IsAction(string action, string name)
