@@ -74,7 +74,7 @@ namespace Legal.Tests
         }
 
         // A case folder holding a package of the test procedure with these annexes.
-        private static string Case(string dir, string name, params string[] annexes)
+        internal static string Case(string dir, string name, params string[] annexes)
         {
             string shinsei = FilingModelTests.WritePackage(Path.Combine(dir, name, "Shinsei"), annexes);
             File.WriteAllText(Path.Combine(shinsei, "shinsei.xml"), "<登記申請書><制御情報><補正有無>無</補正有無></制御情報><申請人>山田太郎</申請人>"
