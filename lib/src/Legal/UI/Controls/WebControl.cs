@@ -58,6 +58,24 @@ namespace Legal.UI.Controls
         }
 
         /// <summary>
+        /// 文書のスクリプトに window.external として渡すオブジェクト（COM から見えるクラスのもの）。
+        /// 文書を表示する前に設定する。
+        /// </summary>
+        public object ObjectForScripting
+        {
+            get { return _browser.ObjectForScripting; }
+            set { _browser.ObjectForScripting = value; }
+        }
+
+        /// <summary>
+        /// 表示中の文書のスクリプト関数を呼び出し、その戻り値を返す。文書が無ければ null。
+        /// </summary>
+        public object InvokeScript(string name, object[] args)
+        {
+            return _browser.Document == null ? null : _browser.Document.InvokeScript(name, args);
+        }
+
+        /// <summary>
         /// 印刷中（印刷の呼び出し中、またはブラウザの印刷ジョブが終わっていない間）なら true。
         /// この間にコントロールを破棄すると印刷が失われる。
         /// </summary>
