@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Legal.FENROBEX.Tokinet.DataModel;
 
@@ -14,19 +15,31 @@ namespace Legal.G2Bridge.Tokinet.DataModel.Yoshiki
         /// </summary>
         public IYoshiki GetLatestYoshikiByTetsuzukiID(string tetsuzukiId)
         {
+            foreach (IYoshiki yoshiki in GetLatestYoshikis())
+            {
+                if (string.Equals(yoshiki.TetsuzukiID, tetsuzukiId, StringComparison.OrdinalIgnoreCase))
+                {
+                    return yoshiki;
+                }
+            }
+            throw new Exception("手続ID(" + tetsuzukiId + ")の様式がありません");
+        }
+
+        /// <summary>
+        /// 最新の申請書様式の様式フォルダ (index.rdf を持つフォルダ) すべてを返します。
+        /// </summary>
+        public IYoshiki[] GetLatestYoshikis()
+        {
+            List<IYoshiki> yoshikis = new List<IYoshiki>();
             string root = ResourceUpdateManager.Instance.GetLastestResouceFolder(DownloadResourceType.Yoshiki);
             if (!string.IsNullOrEmpty(root) && Directory.Exists(root))
             {
                 foreach (string indexRdf in Directory.GetFiles(root, "index.rdf", SearchOption.AllDirectories))
                 {
-                    YoshikiJoho yoshiki = new YoshikiJoho(Path.GetDirectoryName(indexRdf));
-                    if (string.Equals(yoshiki.TetsuzukiID, tetsuzukiId, StringComparison.OrdinalIgnoreCase))
-                    {
-                        return yoshiki;
-                    }
+                    yoshikis.Add(new YoshikiJoho(Path.GetDirectoryName(indexRdf)));
                 }
             }
-            throw new Exception("手続ID(" + tetsuzukiId + ")の様式がありません");
+            return yoshikis.ToArray();
         }
 
         /// <summary>

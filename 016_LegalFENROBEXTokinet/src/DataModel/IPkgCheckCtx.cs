@@ -115,5 +115,10 @@ namespace Legal.FENROBEX.Tokinet.DataModel
         /// 送信可能サイズのルール (無ければnull)
         /// </summary>
         IPkgRuleSizeCheck SizeCheck { get; }
+
+        /// <summary>
+        /// タグ名 (<see cref="SdsPackageRuleConstants"/> の TAG_*) のルール (無ければnull)
+        /// </summary>
+        IPkgRuleItem GetItem(string tagName);
     }
 }

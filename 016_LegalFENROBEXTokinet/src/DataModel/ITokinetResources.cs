@@ -55,6 +55,11 @@ namespace Legal.FENROBEX.Tokinet.DataModel
         IYoshiki GetLatestYoshikiByTetsuzukiID(string tetsuzukiId);
 
         /// <summary>
+        /// 最新の申請書様式の様式すべてを返します（無ければ空）。
+        /// </summary>
+        IYoshiki[] GetLatestYoshikis();
+
+        /// <summary>
         /// 手続IDの最新の様式のテンプレートバージョンを返します。
         /// </summary>
         string GetLatestTemplateVersionByTetsuzukiID(string tetsuzukiId);

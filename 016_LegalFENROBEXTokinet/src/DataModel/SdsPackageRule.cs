@@ -89,6 +89,14 @@ namespace Legal.FENROBEX.Tokinet.DataModel
             get { return Find<IPkgRuleSizeCheck>(); }
         }
 
+        /// <summary>
+        /// タグ名のルール (無ければnull)
+        /// </summary>
+        public IPkgRuleItem GetItem(string tagName)
+        {
+            return _items.Find(item => item.TagName == tagName);
+        }
+
         private T Find<T>() where T : class
         {
             foreach (IPkgRuleItem item in _items)
