@@ -6,7 +6,7 @@ using Legal.Util.LXml;
 namespace Legal.Tokinet.ToukiOnline
 {
 	/// <summary>
-	/// 案件フォルダから案件の情報（<see cref="AnkenCtx"/>）を読みます。
+	/// 案件フォルダの案件の情報（<see cref="AnkenCtx"/>）を読み書きします。
 	/// </summary>
 	public class AnkenCtxManager
 	{
@@ -55,6 +55,24 @@ namespace Legal.Tokinet.ToukiOnline
 				ctx.Withdraw = root.GetBoolValue("Withdraw", false);
 			}
 			return ctx;
+		}
+
+		/// <summary>
+		/// 案件の情報を案件フォルダの AnkenInfo.xml に書きます。
+		/// </summary>
+		public void SaveAnkenInfoXml(AnkenCtx ctx)
+		{
+			new XElement("AnkenInfo",
+				new XElement("Kenmei", ctx.Kenmei ?? string.Empty),
+				new XElement("KanyosyaEx", ctx.KanyosyaEx ?? string.Empty),
+				new XElement("Toukisyo", ctx.Toukisyo ?? string.Empty),
+				new XElement("ToukisyoCode", ctx.ToukisyoCode ?? string.Empty),
+				new XElement("ShinseiBi", ctx.ShinseiBi ?? string.Empty),
+				new XElement("Nofusya", ctx.Nofusya ?? string.Empty),
+				new XElement("NofuGaku", ctx.NofuGaku ?? string.Empty),
+				new XElement("NoSign", ctx.NoSign),
+				new XElement("Correct", ctx.Correct),
+				new XElement("Withdraw", ctx.Withdraw)).Save(Path.Combine(ctx.AnkenFolder, AnkenInfoFileName));
 		}
 	}
 }
