@@ -15,6 +15,7 @@ using Xunit;
 
 namespace Legal.Tests
 {
+    [Collection("SymbolMap")]
     public class SikibetuTests
     {
         // A session folder as the calling program prepares it, with the given request.
@@ -130,13 +131,13 @@ namespace Legal.Tests
         [Fact]
         public void FormsExportedFromOneSessionAreImportedIntoAnotherAndAKeyPairInThePackageIsVaulted()
         {
-            var styles = Path.Combine(Path.GetTempPath(), "sikibetu-styles-" + Guid.NewGuid());
-            Directory.CreateDirectory(styles);
+            // The display stylesheets are in the latest downloaded forms resource (feed.xml's link), not beside feed.xml.
+            var root = FilingModelTests.UseSymbols();
+            var styles = FilingModelTests.LayResource(FilingModelTests.Symbol(root, "LglLcRootDir", @"DownloadResource\Yoshiki"), "20240401", DateTime.Today);
             foreach (var xsl in new[] { "ad0101Display.xsl", "ad0201Display.xsl", "ad0301Display.xsl" })
             {
                 File.WriteAllText(Path.Combine(styles, xsl), "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"/>");
             }
-            SikibetuUtil.YousikiFolder = styles;
 
             var names = new[] { "claimform_20240102030405.xml", "offerform_20240101090000_001.xml", "rightspecific_20240102030405.xml" };
             var a = Session("<ExportInfoCtx>" + string.Concat(names.Select(n => "<Info><ExtFile>" + n + "</ExtFile></Info>")) + "</ExportInfoCtx>");
@@ -170,6 +171,12 @@ namespace Legal.Tests
             Assert.Equal(names, Directory.GetFiles(Path.Combine(b, "ExtSyorui")).Select(Path.GetFileName).OrderBy(n => n));
             Assert.Equal("甲野太郎", SikibetuUtil.LoadOfferform(Path.Combine(b, "ExtSyorui", names[1])).GimusyaSimei);
             Assert.Equal("<RSAKeyValue/>", SikibetuUtil.LoadClaimform(Path.Combine(b, "ExtSyorui", names[0])).PublicKey);
+            // The session's Result names each imported form (Mode Append), as the holder's form reports its own.
+            var result = new XmlDocument();
+            result.Load(Path.Combine(b, "SikibetuSession.xml"));
+            Assert.Equal("1", result.SelectSingleNode("SikibetuSession/Result/State").InnerText);
+            var appended = result.SelectNodes("SikibetuSession/Result/ResultCtx/ExtResult/ExtFile[@Mode='Append']").Cast<XmlNode>();
+            Assert.Equal(names, appended.Select(n => n.InnerText).OrderBy(n => n));
 
             var kept = ReadVault("DS-200");
             Assert.Equal(pair.publicKey, kept.SelectSingleNode("KeyPair/PublicKey").InnerText);

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Xml;
 using Legal.Sikibetu.KeyPair;
 using Legal.Sikibetu.Util.Private;
 
@@ -36,7 +38,41 @@ namespace Legal.Sikibetu.ExportData.Model
             string docsetid = string.Empty;
             docsetid = _DocsetID;
             util.Import(path, docsetid);
+            CreateResultSession(util.ExtList);
             return 0;
+        }
+
+        /// <summary>
+        /// 取り込んだ様式をセッションの Result に書きます（State と、様式ごとに ExtFile Mode="Append"、ファイル名）。
+        /// セッションファイルが無ければ何もしません。
+        /// </summary>
+        private void CreateResultSession(List<string> extList)
+        {
+            string sessionpath = Path.Combine(_SessionDir, "SikibetuSession.xml");
+            if (!File.Exists(sessionpath))
+            {
+                return;
+            }
+            XmlDocument xdoc = new XmlDocument();
+            xdoc.XmlResolver = null;
+            xdoc.Load(sessionpath);
+            XmlNode rnode = xdoc.SelectSingleNode("SikibetuSession");
+            if (rnode.SelectSingleNode("Result") != null)
+            {
+                rnode.RemoveChild(rnode.SelectSingleNode("Result"));
+            }
+            XmlNode resnode = rnode.AppendChild(xdoc.CreateElement("Result"));
+            resnode.AppendChild(xdoc.CreateElement("State")).InnerText = "1";
+            XmlNode extresnode = resnode.AppendChild(xdoc.CreateElement("ResultCtx")).AppendChild(xdoc.CreateElement("ExtResult"));
+            foreach (string ext in extList)
+            {
+                XmlElement extfile = xdoc.CreateElement("ExtFile");
+                extfile.SetAttribute("Mode", "Append");
+                extfile.SetAttribute("Path", string.Empty);
+                extfile.InnerText = Path.GetFileName(ext);
+                extresnode.AppendChild(extfile);
+            }
+            xdoc.Save(sessionpath);
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
 
-using Legal.G2Bridge.G2ENV;
+using Legal.G2Bridge.Tokinet.DataModel;
 using Legal.Sikibetu.Kenrisya.Model;
 using Legal.Sikibetu.Teikyou.Model;
 
@@ -436,20 +436,11 @@ namespace Legal.Sikibetu.Util.Private
         }
 
         /// <summary>
-        /// 表示用スタイルシート（ダウンロードした様式リソース）のフォルダ。未設定ならば申請書様式のローカルフォルダ。
-        /// </summary>
-        public static string YousikiFolder { get; set; }
-
-        /// <summary>
-        /// 表示用スタイルシートのフォルダ
+        /// 表示用スタイルシートのフォルダ：ダウンロードした最新の申請書様式リソースのフォルダ（無ければ空文字）
         /// </summary>
         public static string SikibetuYousikiFolder()
         {
-            if (string.IsNullOrEmpty(YousikiFolder))
-            {
-                YousikiFolder = G2ConnectionPath.DownloadResourceYoshikiLocalPath;
-            }
-            return YousikiFolder;
+            return ResourceUpdateManager.Instance.GetLastestResouceFolder(DownloadResourceType.Yoshiki);
         }
         #endregion
     }
