@@ -29,11 +29,12 @@ namespace Legal.Tests
             return session;
         }
 
-        private static string MakeCase(string dir, string name)
+        // A case folder with its package; a sent case has its application number in index.rdf.
+        private static string MakeCase(string dir, string name, string shinseiBango = "")
         {
             var folder = Path.Combine(dir, name);
-            Directory.CreateDirectory(Path.Combine(folder, "Shinsei"));
-            File.WriteAllText(Path.Combine(folder, "Shinsei", "index.rdf"), "<rdf>" + name + "</rdf>");
+            var indexRdf = Path.Combine(FilingModelTests.WritePackage(Path.Combine(folder, "Shinsei")), "index.rdf");
+            File.WriteAllText(indexRdf, File.ReadAllText(indexRdf).Replace("<申請番号></申請番号>", "<申請番号>" + shinseiBango + "</申請番号>"));
             return folder;
         }
 
@@ -43,7 +44,7 @@ namespace Legal.Tests
         public void ExportWritesOneZipWithAZipPerCaseAndStateZero()
         {
             var dir = TempDir();
-            var session = WriteSession(dir, MakeCase(dir, "案件A"), MakeCase(dir, "案件B"));
+            var session = WriteSession(dir, MakeCase(dir, "案件A"), MakeCase(dir, "案件B", "20240401000001"));
             var zip = Path.Combine(dir, "out", "交換.zip");
             Directory.CreateDirectory(Path.GetDirectoryName(zip));
 
@@ -55,11 +56,14 @@ namespace Legal.Tests
                 var outer = work.ExtractZip(zip);
                 Assert.Equal(new[] { "001Export.zip", "002Export.zip", "export.xml" },
                     Directory.GetFiles(outer).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
-                var names = XElement.Load(Path.Combine(outer, "export.xml")).Elements("申請データ").Select(e => (string)e.Element("ファイル名"));
-                Assert.Equal(new[] { "001Export.zip", "002Export.zip" }, names);
+                var items = XElement.Load(Path.Combine(outer, "export.xml")).Elements("申請データ").ToArray();
+                Assert.Equal(new[] { "001Export.zip", "002Export.zip" }, items.Select(e => (string)e.Element("ファイル名")));
+                // Each case's procedure ID, and the application number of the sent one, from its package's index.rdf.
+                Assert.Equal(new[] { FilingModelTests.TetsuzukiId, FilingModelTests.TetsuzukiId }, items.Select(e => (string)e.Element("手続ID")));
+                Assert.Equal(new[] { "", "20240401000001" }, items.Select(e => (string)e.Element("申請番号")));
 
                 var second = work.ExtractZip(Path.Combine(outer, "002Export.zip"));
-                Assert.Equal("<rdf>案件B</rdf>", File.ReadAllText(Path.Combine(second, "Shinsei", "index.rdf")));
+                Assert.Contains("<申請番号>20240401000001</申請番号>", File.ReadAllText(Path.Combine(second, "Shinsei", "index.rdf")));
                 Assert.Equal("案件1", File.ReadAllText(Path.Combine(second, "件名.txt"), Encoding.GetEncoding(932)));
             }
         }

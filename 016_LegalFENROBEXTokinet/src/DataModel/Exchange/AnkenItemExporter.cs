@@ -7,7 +7,7 @@ namespace Legal.FENROBEX.Tokinet.DataModel.Exchange
 {
     /// <summary>
     /// 1つの案件フォルダを1つのZipファイルにするクラス（AnkenExporter が案件ごとに使います）。
-    /// Zipには案件フォルダの中身と、案件の件名を書いた件名.txtが入ります。
+    /// Zipには案件フォルダの中身と、案件の件名を書いた件名.txtが入ります。案件の手続IDと申請番号を案件に設定します。
     /// </summary>
     class AnkenItemExporter
     {
@@ -36,6 +36,10 @@ namespace Legal.FENROBEX.Tokinet.DataModel.Exchange
             {
                 throw new DirectoryNotFoundException(string.Format("案件フォルダ({0})が存在しません", AnkenItem.AnkenFolderPath));
             }
+            // export.xml の手続IDと申請番号（送信前は空）は案件の申請フォルダの index.rdf の管理情報から
+            ISdsKanriJoho kanri = SdsShinseiFolder.Open(Path.Combine(AnkenItem.AnkenFolderPath, SdsShinseiFolder.SHINSEI_DIRECTORY_NAME)).IndexRdf.KanriJoho;
+            AnkenItem.TetsuzukiID = kanri.TetsuzukiID;
+            AnkenItem.ShinseiBango = kanri.ShinseiBango;
             using (ZipWorkDirTransaction ztr = new ZipWorkDirTransaction())
             using (IZipCreator creator = ZipUtil.CreateDefaultZipCreator(ZipUtil.GetCreateParam932()))
             {
