@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel.Syndication;
+using System.Threading;
 using Legal.G2Bridge.G2ENV;
 using Legal.G2Bridge.Tokinet.DataModel;
 using Legal.G2Bridge.Tokinet.DataModel.Mihariban;
@@ -14,8 +15,8 @@ using Xunit;
 namespace Legal.Tests
 {
     // The watcher (017) as its start loads it: MiharibanManager reads the status guard file and the downloaded ministry
-    // news, which the status list and the news view filter and sort (their view models hold WPF types, which Mono lacks);
-    // and the vendor's what's-new feed.
+    // news, which the status list and the news view filter and sort (their view models hold WPF types, which Mono lacks),
+    // and puts the status list's コピー on the clipboard; and the vendor's what's-new feed.
     [Collection("SymbolMap")]
     public class MiharibanTests : IDisposable
     {
@@ -74,6 +75,28 @@ namespace Legal.Tests
             Assert.False(rows[1].kakuninNichiji > lastCheck);
             Assert.True(rows[1].saishuKoshinNichiji < DateTime.Today.AddDays(-7));
             Assert.True(string.IsNullOrEmpty(rows[1].NewStatus.nofuJokyo));
+
+            // コピー: the chosen rows' application numbers go on the clipboard as one row, a tab between them
+            // (on an STA thread, as WinForms' clipboard needs on Windows; under Mono it needs an X display).
+            string clip = null;
+            Exception error = null;
+            var sta = new Thread(() =>
+            {
+                try
+                {
+                    MiharibanManager.SetConnectionData(rows.Select(r => r.ShinseiBangou).ToArray());
+                    clip = System.Windows.Forms.Clipboard.GetText();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            sta.SetApartmentState(ApartmentState.STA);
+            sta.Start();
+            sta.Join();
+            Assert.Null(error);
+            Assert.Equal("A-1\tA-2", clip);
 
             // The this-machine-only filter (on by default) is saved to the watcher's settings file.
             var option = new MiharibanOption();

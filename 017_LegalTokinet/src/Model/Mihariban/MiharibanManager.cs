@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using Legal.G2Bridge.Tokinet.DataModel;
 using Legal.G2Bridge.Tokinet.DataModel.DownloadResource;
 
@@ -6,12 +7,10 @@ namespace Legal.Tokinet.Model.Mihariban
 {
 	/// <summary>
 	/// 見張り番の管理クラスです。法務省からの重要なお知らせ (ダウンロード済みのリソース) と
-	/// 処理状況の見張りファイルを読み込み、処理状況一覧で選ばれた申請番号 (連携データ) を保持します。
+	/// 処理状況の見張りファイルを読み込み、処理状況一覧で選ばれた申請番号 (連携データ) をクリップボードに置きます。
 	/// </summary>
 	public class MiharibanManager
 	{
-		private static string[] _connectionData = new string[0];
-
 		/// <summary>
 		/// 法務省からの重要なお知らせ。ダウンロード済みのファイルが無いときは Feed が null です。
 		/// </summary>
@@ -40,11 +39,15 @@ namespace Legal.Tokinet.Model.Mihariban
 		}
 
 		/// <summary>
-		/// 連携データ (選ばれた申請の申請番号、一覧の順) を設定します。
+		/// 連携データ (選ばれた申請の申請番号、一覧の順) をクリップボードに横方向 (タブ区切りの1行) で置きます。
+		/// 選ばれた申請が無いときは何もしません。
 		/// </summary>
 		public static void SetConnectionData(string[] shinseiBangous)
 		{
-			_connectionData = shinseiBangous;
+			if (shinseiBangous.Length > 0)
+			{
+				Clipboard.SetText(string.Join("\t", shinseiBangous));
+			}
 		}
 	}
 }
