@@ -396,6 +396,29 @@ namespace Legal.G2Bridge.G2ENV
         }
 
         /// <summary>
+        /// Compares dot-separated versions part by part: numeric parts as numbers, other parts as
+        /// ordinal case-insensitive text. When one version is a prefix of the other, the shorter
+        /// one is smaller.
+        /// </summary>
+        private static int CompareKitVersion(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            for (int i = 0; i < Math.Min(pa.Length, pb.Length); i++)
+            {
+                int na, nb;
+                int c = int.TryParse(pa[i], out na) && int.TryParse(pb[i], out nb)
+                    ? na.CompareTo(nb)
+                    : string.Compare(pa[i], pb[i], StringComparison.OrdinalIgnoreCase);
+                if (c != 0)
+                {
+                    return c;
+                }
+            }
+            return pa.Length.CompareTo(pb.Length);
+        }
+
+        /// <summary>
         /// Returns true for the first Entry that matches this AppID and kit version; later entries
         /// are not examined.
         /// </summary>
@@ -430,7 +453,7 @@ namespace Legal.G2Bridge.G2ENV
                             string minKitVer = el.Element("MinKitVersion").Value;
                             string maxKitVer = el.Element("MaxKitVersion").Value;
                             string url = el.Element("Url").Value;
-                            // Versions are compared as text, ordinal and case-insensitive.
+                            // Versions are compared part by part, numeric parts as numbers.
                             // Appending ".ZZZ" makes the maximum include its sub-versions: a
                             // maximum of "2.1" becomes "2.1.ZZZ", so "2.1" and "2.1.5" fall at or
                             // below it.
@@ -450,7 +473,7 @@ namespace Legal.G2Bridge.G2ENV
                                 }
                                 else if (string.IsNullOrEmpty(minKitVer))
                                 {
-                                    if (string.Compare(myKitVer, maxKitVer, StringComparison.OrdinalIgnoreCase) > 0)
+                                    if (CompareKitVersion(myKitVer, maxKitVer) > 0)
                                     {
                                     }
                                     else
@@ -462,8 +485,8 @@ namespace Legal.G2Bridge.G2ENV
                                         return true;
                                     }
                                 }
-                                else if (string.Compare(minKitVer, myKitVer, StringComparison.OrdinalIgnoreCase) <= 0 &&
-                                    string.Compare(myKitVer, maxKitVer, StringComparison.OrdinalIgnoreCase) <= 0)
+                                else if (CompareKitVersion(minKitVer, myKitVer) <= 0 &&
+                                    CompareKitVersion(myKitVer, maxKitVer) <= 0)
                                 {
                                     vdi.Url = url;
                                     vdi.TargetVersion = targetVer;
