@@ -108,6 +108,13 @@ namespace Legal.Tests
             reloaded.Load();
             Assert.False(reloaded.ClientOnly);
             Assert.True(reloaded.CheckSyoriJokyo(21));
+            // A file saved before a status existed keeps that status's default: 54 is watched.
+            File.WriteAllText(G2ConnectionPath.MiharibanLocalSetttingFilePath, "<MiharibanOption><ShoriJokyos><ShoriJokyo><Name>21</Name><Code>21</Code>"
+                + "<Value>false</Value></ShoriJokyo></ShoriJokyos></MiharibanOption>");
+            var older = new MiharibanOption();
+            older.Load();
+            Assert.False(older.CheckSyoriJokyo(21));
+            Assert.True(older.CheckSyoriJokyo(54));
         }
 
         private static string NewsItem(string title, DateTime published, DateTime? start, DateTime? end)

@@ -276,11 +276,11 @@ namespace Legal.G2Bridge.Tokinet.DataModel.Mihariban
         {
             try
             {
-                // The table is emptied before parsing. If ShoriJokyos is missing, the exception
-                // ends the load with an empty table, so CheckSyoriJokyo returns false for every
-                // code. The settings below also keep their previous values, because they are read
-                // after the table.
-                this._syoriJokyos.Clear();
+                // The table is reset to the defaults before parsing. If ShoriJokyos is missing, the
+                // exception ends the load with the default table, so CheckSyoriJokyo returns the
+                // default for every code. The settings below also keep their previous values,
+                // because they are read after the table.
+                this._syoriJokyos = new MiharibanOption()._syoriJokyos;
 
                 XDocument doc = XDocument.Load(textreader);
                 if (doc.Root == null) return;
