@@ -65,6 +65,14 @@ namespace Legal.G2Bridge.Tokinet.DataModel
     /// <returns>セーフに保存したユーザＩＤの配列</returns>
     public static TokinetShinseiUserID[] GetShinseisyaIDsALL()
     {
+      return GetShinseisyaIDsALL(false);
+    }
+
+    /// <summary>
+    /// セーフに保存したユーザＩＤを取得する（読込失敗時に例外を送出するか指定）
+    /// </summary>
+    private static TokinetShinseiUserID[] GetShinseisyaIDsALL(bool throwOnError)
+    {
       List<TokinetShinseiUserID> llists = new List<TokinetShinseiUserID>();
       try
       {
@@ -88,6 +96,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel
       }
       catch
       {
+        if (throwOnError) throw;
       }
       return llists.ToArray();
     }
@@ -100,14 +109,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel
     {
       if (sid == null || string.IsNullOrEmpty(sid.id)) return false;
 
-      TokinetShinseiUserID[] sidALL = null;
-      try
-      {
-        sidALL = GetShinseisyaIDsALL();
-      }
-      catch
-      {
-      }
+      TokinetShinseiUserID[] sidALL = GetShinseisyaIDsALL(File.Exists(TokinetShinseiUserSafeFile));
       List<TokinetShinseiUserID> llists;
       if (sidALL != null)
       {
