@@ -318,10 +318,16 @@ namespace Legal.G2Bridge.Tokinet.DataModel
                                 string filename = Path.Combine(Path.Combine(Path.GetTempPath(), @"Legal"), info.UserName + ".xml");
                                 Directory.CreateDirectory(Path.GetDirectoryName(filename));
                                 rirekiDoc.Save(filename);
-                                folder.addFileDataToken(filename, IntPtr.Zero);
-                                // The temp copy holds passwords, so it is removed right after it
-                                // is stored in the safe.
-                                File.Delete(filename);
+                                try
+                                {
+                                    folder.addFileDataToken(filename, IntPtr.Zero);
+                                }
+                                finally
+                                {
+                                    // The temp copy holds passwords, so it is removed right after
+                                    // the attempt to store it in the safe.
+                                    File.Delete(filename);
+                                }
                             }
                         }
                     }
