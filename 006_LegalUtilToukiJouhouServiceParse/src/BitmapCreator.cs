@@ -25,6 +25,8 @@ namespace Legal.Util.ToukiJouhouService.Parser
 
         private string[] _fontNames;
 
+        private readonly string _instanceId = Guid.NewGuid().ToString("N");
+
         public BitmapCreator(PdfReader reader)
         {
             _reader = reader;
@@ -71,8 +73,8 @@ namespace Legal.Util.ToukiJouhouService.Parser
                 // convert font doesn't exist, need to extract 
                 if (!File.Exists(file))
                 {
-                    // Font files are keyed only by font name, so the same name on another page
-                    // reuses the file already extracted.
+                    // Font files are keyed by font name, page and instance, so the same name on
+                    // another page or document is extracted separately.
                     ExtactFont(CurrentPage, CurrentFont.Replace("/", ""), file);
                 }
 
@@ -165,7 +167,7 @@ namespace Legal.Util.ToukiJouhouService.Parser
         {
             string fontObjName = CurrentFont.Replace("/", "");
 
-            return Path.Combine(WorkFolder, fontObjName + ".ttf");
+            return Path.Combine(WorkFolder, fontObjName + "_" + _instanceId + "_" + CurrentPage + ".ttf");
 
         }
 
