@@ -158,12 +158,14 @@ namespace Legal.Guardian.Model.SDM
         if (_val.HasValue && _val.HasValue)
         {
           JapaneseCalendar cal = new JapaneseCalendar();
-          // Era numbers follow JapaneseCalendar, 1 = 明治 up to 4 = 平成; any other era, including one
+          // Era numbers follow JapaneseCalendar, 1 = 明治 up to 5 = 令和; any other era, including one
           // added later, gives an empty string.
           int era = cal.GetEra(_val.Value);
 
           switch (era)
           {
+            case 5:
+              return "令和";
             case 4:
               return "平成";
             case 3:
