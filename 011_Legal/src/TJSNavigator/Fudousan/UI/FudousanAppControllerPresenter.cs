@@ -239,8 +239,7 @@ namespace Legal.TJSNavigator.Fudousan.UI
             {
                 //現在のリストビューのポジションを取る
                 System.Windows.Point pt
-                    = win.ListView1.PointFromScreen(
-                            win.ListView1.PointToScreen(new System.Windows.Point(0, 0)));
+                    = win.ListView1.PointToScreen(new System.Windows.Point(0, 0));
 
 
                 appParam.PosLeft = pt.X;
@@ -248,8 +247,7 @@ namespace Legal.TJSNavigator.Fudousan.UI
 
                 appParam.PosRight = pt.X + win.ListView1.RenderSize.Width;
 
-                pt = win.WorkArea.PointFromScreen(
-                            win.WorkArea.PointToScreen(new System.Windows.Point(0, 0)));
+                pt = win.WorkArea.PointToScreen(new System.Windows.Point(0, 0));
                 appParam.PosBottom = pt.Y + win.WorkArea.RenderSize.Height;
 
                 var hdl = new WindowInteropHelper(win).Handle;
@@ -653,7 +651,7 @@ namespace Legal.TJSNavigator.Fudousan.UI
             if (_finished == false)
             {
 
-                if (Items.Count <= 0)
+                if (Items == null || Items.Count <= 0)
                 {
                     _finished = true;
                 }
