@@ -314,7 +314,7 @@ namespace Legal.TJSNavigator.Fudousan.UI
             // 3 items and _curIdx of 2.
             if (_finished == false)
             {
-                if (this.Items.Count <= 0)
+                if (null == this.Items || this.Items.Count <= 0)
                 {
                     _finished = true;
                 }
