@@ -22,7 +22,16 @@ namespace Legal.ToukiJouhouService.UI.Controls.TJSNavigator.WinForms.WebDoc
         {
             if (!String.IsNullOrEmpty(_pdf))
             {
-                File.Delete(_pdf);
+                try
+                {
+                    File.Delete(_pdf);
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
             }
         }
         #region ITJSAccesor メンバ
