@@ -188,7 +188,7 @@ namespace Legal.Tokinet.Anken
         try
         {
           decimal dec = decimal.Parse(_marginBottom);
-          return (int)Math.Ceiling(dec * 25.4M);
+          return (int)Math.Ceiling(Math.Round(dec * 25.4M, 10));
         }
         catch
         {
