@@ -40,7 +40,13 @@ namespace Legal.Tokinet.Anken.Nofu
         {
             if (!string.IsNullOrEmpty(_workFolder))
             {
-                Directory.Delete(_workFolder, true);
+                try
+                {
+                    Directory.Delete(_workFolder, true);
+                }
+                catch (IOException)
+                {
+                }
             }
         }
 
@@ -72,7 +78,7 @@ namespace Legal.Tokinet.Anken.Nofu
             }
             else
             {
-                _shinsei.SetShinseiValue("Nofugaku", StringUtil.HankakuToZenkaku(Nofu.Nofugaku.Value.ToString("#,##0") + "円"));
+                _shinsei.SetShinseiValue("Nofugaku", string.Empty);
             }
             // Dates are written with Japanese unit characters between year, month, day, hour and
             // minute.
