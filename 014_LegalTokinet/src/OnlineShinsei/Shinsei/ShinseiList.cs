@@ -244,16 +244,21 @@ namespace Legal.Tokinet.OnlineShinsei.Shinsei
             }
 
             string pathname = Path.Combine(path, "list.xml");
-            // Retries every 10 ms until the save succeeds, so a file that stays unwritable blocks
-            // this thread for good.
+            // Retries every 10 ms while the file is in use by another process (sharing or lock
+            // violation); any other save error is thrown to the caller.
             while (true)
             {
                 try
                 {
                     xroot.Save(pathname);
                 }
-                catch
+                catch (IOException ex)
                 {
+                    int code = System.Runtime.InteropServices.Marshal.GetHRForException(ex) & 0xFFFF;
+                    if (code != 32 && code != 33)
+                    {
+                        throw;
+                    }
                     System.Threading.Thread.Sleep(10);
                     continue;
                 }
