@@ -178,7 +178,7 @@ namespace Legal.Tokinet.ToukiOnline
       }
       else
       {
-        return node.ToString();
+        return node;
       }
     }
 
