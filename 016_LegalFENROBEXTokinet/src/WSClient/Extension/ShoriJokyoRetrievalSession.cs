@@ -137,8 +137,8 @@ namespace Legal.FENROBEX.Tokinet.WSClient.Extension
             request.OnRetrieveShoriJokyo(session, result);
         }
         /// <summary>
-        /// The match ignores case and trims only the incoming number. Stored numbers are compared
-        /// as they were added. A null or empty number never matches.
+        /// The match ignores case and trims the incoming number. Stored numbers are compared
+        /// trimmed, as they were sent. A null or empty number never matches.
         /// </summary>
         protected ShoriJokyoShokaiRequest FindRequest(string shinseiBango)
         {
@@ -149,7 +149,7 @@ namespace Legal.FENROBEX.Tokinet.WSClient.Extension
 
                 foreach (var item in _items)
                 {
-                    if (shinseiBango.Equals(item.ShinseiBango, StringComparison.OrdinalIgnoreCase))
+                    if (item.ShinseiBango != null && shinseiBango.Equals(item.ShinseiBango.Trim(), StringComparison.OrdinalIgnoreCase))
                     {
                         return item;
                     }
