@@ -85,14 +85,14 @@ namespace Legal.Tokinet.Mihariban.Syorijokyo.View
         {
           var color = Brushes.LightGray;
           // Entries confirmed after last count as new: white by default, or coloured by status
-          // codes 21, 40 and 53. Older entries stay light gray. A null NewStatus on a new entry
-          // throws here.
+          // codes 21, 40 and 53. Older entries stay light gray. A new entry without NewStatus
+          // stays white.
           if (item.kakuninNichiji > last)
           {
             color = Brushes.White;
 
             //案件状況が設定されているときは見かた変更
-            switch (item.NewStatus.shoriJokyo)
+            switch (item.NewStatus != null ? item.NewStatus.shoriJokyo : 0)
             {
               case 21:
                 color = Brushes.Orange;
