@@ -546,11 +546,12 @@ namespace Legal.G2Bridge.LTokinetShinseiCreator
                 return;
             }
             foreach (string exfontBmp in this.CreateCtx.GetExFontList()) {
-                // Bitmap paths are used as given, not through GetFullPath. File.Copy here does not
+                // Bitmap paths are resolved through GetFullPath. File.Copy here does not
                 // overwrite, and an existing target propagates an IOException.
-                if (File.Exists(exfontBmp) && bmpFileName == Path.GetFileName(exfontBmp)) {
-                    string targetBmpFilePath = Path.Combine(copyTargetDir, Path.GetFileName(exfontBmp));
-                    File.Copy(exfontBmp, targetBmpFilePath);
+                string exfontBmpFullPath = this.CreateCtx.GetFullPath(exfontBmp);
+                if (File.Exists(exfontBmpFullPath) && bmpFileName == Path.GetFileName(exfontBmpFullPath)) {
+                    string targetBmpFilePath = Path.Combine(copyTargetDir, Path.GetFileName(exfontBmpFullPath));
+                    File.Copy(exfontBmpFullPath, targetBmpFilePath);
                     return;
                 }
             }
