@@ -24,7 +24,9 @@ namespace Legal.Sikibetu.Teikyou.UI.KakuninDialog
                 return;
 
             // 文字数が３桁であれば次のフォーカス表示をする
-            if (text.Text.Length == 3)
+            if (text.Text.Length == 3
+                && e.Key != Key.Tab && e.Key != Key.LeftShift && e.Key != Key.RightShift
+                && e.Key != Key.Left && e.Key != Key.Right && e.Key != Key.Up && e.Key != Key.Down)
                 text.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
         }
     }
