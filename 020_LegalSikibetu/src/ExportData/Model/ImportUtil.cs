@@ -72,9 +72,8 @@ namespace Legal.Sikibetu.ExportData.Model
                 string randompath2 = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                 // 一時ファイル格納ディレクトリに展開
                 ExportUtil.UnZip(fullzippath, randompath2);
-                // Failures here are swallowed, for example File.Copy throwing when the target
-                // already exists. The remaining files of this form are skipped, but its temp
-                // folder is still deleted below.
+                // Failures here are passed to the caller, for example File.Copy throwing when the
+                // target already exists. The temp folders are deleted before the error is rethrown.
                 try
                 {
                     // info.xml
@@ -98,6 +97,9 @@ namespace Legal.Sikibetu.ExportData.Model
                 }
                 catch
                 {
+                    Directory.Delete(randompath2,true);
+                    Directory.Delete(randompath1,true);
+                    throw;
                 }
                 // 一時ファイル格納ディレクトリを削除
                 Directory.Delete(randompath2,true);
