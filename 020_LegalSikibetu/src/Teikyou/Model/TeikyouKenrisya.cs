@@ -21,9 +21,9 @@ namespace Legal.Sikibetu.Teikyou.Model
                 {
                     string wk = collectionstr.Substring(0, collectionstr.IndexOf(","));
                     collectionstr = collectionstr.Substring(collectionstr.IndexOf(",") + 1);
-                    // Strips leading spaces one at a time; an empty entry, as from ",,", reaches
-                    // Substring(0, 1) on an empty string and throws.
-                    while (wk.Substring(0, 1) == " ")
+                    // Strips leading spaces one at a time; an entry made only of spaces ends up
+                    // empty and is added as an empty name.
+                    while (wk.Length > 0 && wk.Substring(0, 1) == " ")
                     {
                         wk = wk.Substring(1);
                     }
