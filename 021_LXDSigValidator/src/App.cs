@@ -105,7 +105,7 @@ namespace LXDSigValidator
                 }
             }
             //ファイルが選ばれなかった。
-            if( string.IsNullOrEmpty( targetFile ) ) { this.Shutdown(); return; }
+            if( string.IsNullOrEmpty( targetFile ) || !File.Exists( targetFile ) ) { this.Shutdown(); return; }
 
             //OSのバージョンによりXP用のテーマを追加
             int vv = this.GetSystemOSVersion();
