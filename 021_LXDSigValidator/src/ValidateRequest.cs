@@ -242,7 +242,7 @@ namespace LXDSigValidator
                     // Parsed with the current culture. Ceiling turns 0.39370*25.4 = 9.99998 into
                     // 10. Unparsable text also gives 10.
                     decimal res = decimal.Parse( _marginBottom );
-                    return (int)Math.Ceiling( res * 25.4m );
+                    return (int)Math.Ceiling( Math.Round( res * 25.4m, 10 ) );
                 }
                 catch { }
                 return 10;
