@@ -188,8 +188,14 @@ namespace Legal.G2Bridge.Tokinet.DataModel
               Directory.CreateDirectory(savefPath);
               savefPath = Path.Combine(savefPath, "idpassword.xml");
               dNeo.Save(savefPath);
-              keySafeFolder.addFileDataToken(savefPath, IntPtr.Zero);
-              System.IO.File.Delete(savefPath);
+              try
+              {
+                keySafeFolder.addFileDataToken(savefPath, IntPtr.Zero);
+              }
+              finally
+              {
+                System.IO.File.Delete(savefPath);
+              }
             }
           }
         }
