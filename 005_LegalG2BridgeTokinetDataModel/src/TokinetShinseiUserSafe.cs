@@ -84,7 +84,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel
             TokinetShinseiUserID sid = new TokinetShinseiUserID();
             sid.id = item.GetAttribute("id");
             sid.password = item.GetAttribute("password") ?? string.Empty;
-            sid.hidden = (item.GetAttribute("hidden") == "0" ? 0 : 1) != 0;
+            sid.hidden = item.GetAttribute("hidden") != "0";
             try
             {
               sid.Memo = item.SelectSingleNode("Memo").InnerText;

@@ -57,7 +57,7 @@ namespace Legal.FENROBEX.Tokinet.DataModel.Rule {
         /// <summary>
         /// チェック属性＝ONならtrue
         /// </summary>
-        public bool CheckOn { get { return _checkAttr.HasValue && _checkAttr.Value ? true : false; } }
+        public bool CheckOn { get { return _checkAttr.HasValue && _checkAttr.Value; } }
 
         /// <summary>
         /// CheckCtx.OmitItemsにTagName名が含まれていれば、NoCheck

@@ -68,7 +68,7 @@ namespace Legal.Tokinet.Model.Mihariban
 								// bare base id is dropped. For example, ContractorID + "/1" is
 								// kept, but only for contractors. This branch is tested first, so
 								// an id containing both IDs is handled here.
-								if (feed.Id != ContractorID && IsHoshu == true)
+								if (feed.Id != ContractorID && IsHoshu)
 								{
 									_items.Add(feed);
 								}
@@ -100,7 +100,7 @@ namespace Legal.Tokinet.Model.Mihariban
 				// Throws if Load has not succeeded, because Feed is null.
 				string title = this.Feed.Title.Text;
 
-				if (this.IsHoshu == true)
+				if (this.IsHoshu)
 				{
 					title += "（保守契約者様）";
 				}
@@ -126,7 +126,7 @@ namespace Legal.Tokinet.Model.Mihariban
 					}
 					catch { }
 
-					if (_isHoshu != null && (bool)_isHoshu == true)
+					if (_isHoshu != null && (bool)_isHoshu)
 					{
 						return true;
 					}

@@ -29,7 +29,7 @@ namespace Legal.Tokinet.Model.Mihariban
 				{
 					// With exist false, an existing shortcut is always deleted and rebuilt. With
 					// exist true, it is kept only when it already points at this executable.
-					if (exist == true)
+					if (exist)
 					{
 						//作成済みのパスを見て、一致するならショートカットを作成しない
                         try

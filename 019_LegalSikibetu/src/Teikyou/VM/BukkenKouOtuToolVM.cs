@@ -136,7 +136,7 @@ namespace Legal.Sikibetu.Teikyou.VM
             get
             {
                 // An empty or null status reads as 全て.
-                if (String.IsNullOrEmpty(_ViewKanyosyaStatus) == true)
+                if (String.IsNullOrEmpty(_ViewKanyosyaStatus))
                     _ViewKanyosyaStatus = "全て";
                 return _ViewKanyosyaStatus;
             }
@@ -170,7 +170,7 @@ namespace Legal.Sikibetu.Teikyou.VM
         private void KouOtuChangeExecuted(object sender)
         {
             string str = sender as string;
-            if (String.IsNullOrEmpty(str) == true)
+            if (String.IsNullOrEmpty(str))
                 return;
             // Any non-empty string other than 甲区 selects 乙区.
             if(str == "甲区")

@@ -171,7 +171,7 @@ namespace Legal.Sikibetu.Teikyou.VM
         /// <summary>
         /// Any nonzero code counts, including 1 (substitute holiday) and 2 (citizens' holiday).
         /// </summary>
-        public bool IsHoliday { get { return (Holiday == 0) ? false: true; } }
+        public bool IsHoliday { get { return Holiday != 0; } }
 
         /// <summary>
         /// 六輝

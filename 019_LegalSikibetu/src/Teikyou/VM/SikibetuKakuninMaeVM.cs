@@ -154,7 +154,7 @@ namespace Legal.Sikibetu.Teikyou.VM
                 {
                     // The concatenation is empty only when all four inputs are null or empty; the
                     // result is then empty instead of " /  /  / ".
-                    if (String.IsNullOrEmpty(TSJ_1 + TSJ_2 + TSJ_3 + TSJ_4) == true)
+                    if (String.IsNullOrEmpty(TSJ_1 + TSJ_2 + TSJ_3 + TSJ_4))
                         return String.Empty;
                     return StrUtil.Yomi(TSJ_1) + " / " + StrUtil.Yomi(TSJ_2) + " / " + StrUtil.Yomi(TSJ_3) + " / " + StrUtil.Yomi(TSJ_4);
                 }

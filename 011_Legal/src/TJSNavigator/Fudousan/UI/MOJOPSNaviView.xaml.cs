@@ -28,7 +28,7 @@ namespace Legal.TJSNavigator.Fudousan.UI
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            if(this.bInit == true)
+            if(this.bInit)
             {
                 return;
             }

@@ -658,7 +658,7 @@ namespace Legal.TJSNavigator.Fudousan.UI
         private void RunMOJOPSNavigator(TJSKeyInfoBag keyInfoBag, string tjDataDir)
         {
             string tibanCode = keyInfoBag.Tibancd;
-            if (string.IsNullOrEmpty(tibanCode) == true)
+            if (string.IsNullOrEmpty(tibanCode))
             {
                 tibanCode = GetSeikyuuTibanCode();
             }
