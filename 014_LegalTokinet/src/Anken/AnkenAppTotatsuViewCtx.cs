@@ -22,20 +22,17 @@ namespace Legal.Tokinet.Anken
             TotatsuVM vm = null;
             if (Session != null)
             {
-                if (Session != null)
-                {
-                    // Only the first request is used; the loop breaks after building its view
-                    // model.
-                    foreach (AnkenRequest request in Session.Requests)
-                    {   // 案件数分繰り返し(基本は１ｗ)
-                        // フォルダ
-                        SdsAnkenFolder DataSetFolder = SdsAnkenFolder.Open(request.AnkenFolder);
-                        // 情報
-                        ShinseiAnkenTrace trace = ShinseiAnkenTrace.CreateFile(DataSetFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OPEN_ALWAYS);
+                // Only the first request is used; the loop breaks after building its view
+                // model.
+                foreach (AnkenRequest request in Session.Requests)
+                {   // 案件数分繰り返し(基本は１ｗ)
+                    // フォルダ
+                    SdsAnkenFolder DataSetFolder = SdsAnkenFolder.Open(request.AnkenFolder);
+                    // 情報
+                    ShinseiAnkenTrace trace = ShinseiAnkenTrace.CreateFile(DataSetFolder.ShinseiAnkenTraceFullPath, ShinseiAnkenTrace.CreationDisposition.OPEN_ALWAYS);
 
-                        vm = new TotatsuVM(request, trace.TotatsuJoho, trace.GetTotatsuTsuchiFullPath());
-                        break;
-                    }
+                    vm = new TotatsuVM(request, trace.TotatsuJoho, trace.GetTotatsuTsuchiFullPath());
+                    break;
                 }
             }
             

@@ -166,25 +166,21 @@ namespace Legal.G2Bridge.G2ShinseishoDataConvert
         public void Run()
         {
             try {
-                try {
-                    this._shinseisho = this.TargetShinseiFolder.Shinseisho;
-                    this._mojDataDoc = this._shinseisho.Document;
-                    this.PrepareShinseisho();
+                this._shinseisho = this.TargetShinseiFolder.Shinseisho;
+                this._mojDataDoc = this._shinseisho.Document;
+                this.PrepareShinseisho();
 
-                    XmlDocument tkrdoc = new XmlDocument();
-                    // With no resolver, loading the data file does not fetch external DTDs or
-                    // entities.
-                    tkrdoc.XmlResolver = null;
-                    tkrdoc.Load(this.TkrDataFilePath);
-                    this._g2dataDoc = tkrdoc;
-                    this.DoConvert();
+                XmlDocument tkrdoc = new XmlDocument();
+                // With no resolver, loading the data file does not fetch external DTDs or
+                // entities.
+                tkrdoc.XmlResolver = null;
+                tkrdoc.Load(this.TkrDataFilePath);
+                this._g2dataDoc = tkrdoc;
+                this.DoConvert();
 
-                    // Reached only when DoConvert completes. Any exception leaves the target
-                    // document unsaved on disk.
-                    this.Shinseisho.Save();
-                } catch (Exception) {
-                    throw;
-                }
+                // Reached only when DoConvert completes. Any exception leaves the target
+                // document unsaved on disk.
+                this.Shinseisho.Save();
 
             } finally {
                 // The document references are released even on failure, so the same instance can

@@ -100,7 +100,7 @@ namespace Legal.Guardian.Model.SDM
     {
       get
       {
-        if (_val.HasValue && _val.HasValue)
+        if (_val.HasValue)
         {
           JapaneseCalendar cal = new JapaneseCalendar();
 
@@ -119,7 +119,7 @@ namespace Legal.Guardian.Model.SDM
     {
       get
       {
-        if (_val.HasValue && _val.HasValue)
+        if (_val.HasValue)
         {
           JapaneseCalendar cal = new JapaneseCalendar();
 
@@ -137,7 +137,7 @@ namespace Legal.Guardian.Model.SDM
     {
       get
       {
-        if (_val.HasValue && _val.HasValue)
+        if (_val.HasValue)
         {
           JapaneseCalendar cal = new JapaneseCalendar();
 
@@ -155,7 +155,7 @@ namespace Legal.Guardian.Model.SDM
     {
       get
       {
-        if (_val.HasValue && _val.HasValue)
+        if (_val.HasValue)
         {
           JapaneseCalendar cal = new JapaneseCalendar();
           // Era numbers follow JapaneseCalendar, 1 = 明治 up to 5 = 令和; any other era, including one
@@ -188,7 +188,7 @@ namespace Legal.Guardian.Model.SDM
     {
       get
       {
-        if (_val.HasValue && _val.HasValue)
+        if (_val.HasValue)
         {
           // Composed from the parts, e.g. 2010-06-15 gives 平成２２年６月.
           System.Text.StringBuilder builder = new System.Text.StringBuilder();

@@ -144,8 +144,7 @@ namespace Legal.FENROBEX.Tokinet.WSClient.Extension
         {
             if (!string.IsNullOrEmpty(shinseiBango))
             {
-                if (!string.IsNullOrEmpty(shinseiBango))
-                    shinseiBango = shinseiBango.Trim();
+                shinseiBango = shinseiBango.Trim();
 
                 foreach (var item in _items)
                 {

@@ -298,17 +298,13 @@ namespace Legal.FENROBEX.Tokinet.WSClient.Extension
         }
 
 
-        // The nested IsNullOrEmpty test repeats the outer one. An empty office code is rejected
-        // only for the two HM06 procedures listed.
+        // An empty office code is rejected only for the two HM06 procedures listed.
         if (string.IsNullOrEmpty(TokishoCode))
         {
-          if (string.IsNullOrEmpty(TokishoCode))
+          var tetsuzukiId = checker.ShinseiFolder.TetsuzukiID;
+          if (tetsuzukiId.Equals("HM0600000100001") || tetsuzukiId.Equals("HM0600000200001"))
           {
-            var tetsuzukiId = checker.ShinseiFolder.TetsuzukiID;
-            if (tetsuzukiId.Equals("HM0600000100001") || tetsuzukiId.Equals("HM0600000200001"))
-            {
-              throw new Exception("登記所コードが設定されていません");
-            }
+            throw new Exception("登記所コードが設定されていません");
           }
         }
         else

@@ -460,8 +460,7 @@ namespace Legal.Sikibetu.Teikyou.Model
                 // name.
                 if (!string.IsNullOrEmpty(item.NewExtFile))
                 {
-                    string strNote = string.Empty;
-                    strNote = item.ExtFile;
+                    string strNote = item.ExtFile;
                     strNote = strNote.Replace(".xml", "");
                     strNote = strNote + "　" + item.GimusyaSimei;
                     SetNodeDataValueImpl(doc, nodeExtsyorui, new nameValuePair()
@@ -549,23 +548,16 @@ namespace Legal.Sikibetu.Teikyou.Model
             doc.PreserveWhitespace = true;
 
             string workFile = Path.Combine(item.WorkPath, "SikibetuData.xml");
-            try
+            if (File.Exists(workFile))
             {
-                if (File.Exists(workFile))
-                {
-                    doc.Load(workFile);
-                }
-                else
-                {
-                    // The created element is never attached; the root is added further down when
-                    // SelectSingleNode finds no SikibetuData.
-                    doc.CreateElement("SikibetuData");
-
-                }
+                doc.Load(workFile);
             }
-            catch
+            else
             {
-                throw;
+                // The created element is never attached; the root is added further down when
+                // SelectSingleNode finds no SikibetuData.
+                doc.CreateElement("SikibetuData");
+
             }
             if (doc == null) return;
 
