@@ -98,19 +98,19 @@ namespace Legal.G2Bridge.Tokinet.DataModel.Anken
         {
             try
             {
-                XDocument xMool = XDocument.Load(textreader);
-                if (xMool.Root == null)
+                XDocument xDoc = XDocument.Load(textreader);
+                if (xDoc.Root == null)
                 {
                     return;
                 }
 
-                XElement xKobunsho = xMool.Root.Element("Kobunsho");
+                XElement xKobunsho = xDoc.Root.Element("Kobunsho");
                 if (xKobunsho != null)
                 {
                     this.PrintKensyouNaiyou = xKobunsho.GetBoolValue("PrintKensyouNaiyou", true);
                 }
 
-                XElement xHtmlPrint = xMool.Root.Element("HtmlPrint");
+                XElement xHtmlPrint = xDoc.Root.Element("HtmlPrint");
                 if (xHtmlPrint != null)
                 {
                     this.PrintFooter = xHtmlPrint.GetBoolValue("PrintFooter", true);

@@ -128,13 +128,13 @@ namespace Legal.Tokinet.KobunshoValidate
                 // Turns each line break into "<br/>", e.g. "A\r\nB" becomes "A<br/>B". Leading
                 // empty lines are dropped.
                 string linev = string.Empty;
-                string bui;
-                while ((bui = sr.ReadLine()) != null)
+                string str;
+                while ((str = sr.ReadLine()) != null)
                 {
                     if (string.IsNullOrEmpty(linev))
-                        linev = bui;
+                        linev = str;
                     else
-                        linev = linev + "<br/>" + bui;
+                        linev = linev + "<br/>" + str;
                 }
                 // A value with no text becomes a full-width space.
                 if (string.IsNullOrEmpty(linev))
@@ -155,9 +155,7 @@ namespace Legal.Tokinet.KobunshoValidate
             HashAlgorithm hashAlgo = HashAlgorithm.Create(algorithm);
 
             byte[] hash = hashAlgo.ComputeHash(certificate.RawData);
-            string thumbprint = BitConverter.ToString(hash);
-
-            return thumbprint;
+            return BitConverter.ToString(hash);
         }
 
         /// <summary>

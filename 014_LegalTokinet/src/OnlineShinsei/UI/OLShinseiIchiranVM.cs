@@ -305,7 +305,7 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
             // ID must be a GUID string, or the Guid constructor throws. Any ActionType other than
             // "hosei" is treated as a withdrawal.
             var unit = new OLShinseiUnit(new Guid(oAct.ID), oAct.ExecType, oAct.ToutokuBi);
-            hoseiTorisageEdit(unit, oAct.ActionType == "hosei" ? true : false);
+            hoseiTorisageEdit(unit, oAct.ActionType == "hosei");
         }
 
         private void hoseiTorisageEdit(OLShinseiUnit unit, bool isHosei) {
@@ -468,9 +468,9 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 			try {
 				DataGrid dg = parameter as DataGrid;
 				if (dg != null) {
-					IList sithec = dg.SelectedItems;
-					if (sithec != null) {
-						if (0 < sithec.Count) {
+					IList selectedItems = dg.SelectedItems;
+					if (selectedItems != null) {
+						if (0 < selectedItems.Count) {
 							bool warn = false;
 							int sign = 0;
 							bool doOK = true;
@@ -478,7 +478,7 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 							// else, already deleted, or not in the created or unsent state cancels
 							// signing for the entire selection. Cases marked NoSign are counted
 							// apart and left out later.
-							foreach (object item in sithec) {
+							foreach (object item in selectedItems) {
 								OLShinseiUnit unit = item as OLShinseiUnit;
 								if (unit != null) {
 									var lockobj = unit.GetLockObject();
@@ -535,7 +535,7 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 							    if (0 < sign) {
 								    using (IPkiKeyPairToken certsign = PKIKitKeyPairToken.SelectKeyPairToken(new WindowInteropHelper(_window).Handle)) {
 									    if (certsign != null) {
-										    foreach (object item in sithec) {
+										    foreach (object item in selectedItems) {
 											    OLShinseiUnit unit = item as OLShinseiUnit;
 											    if (unit != null) {
 												    // The same conditions as the first pass are checked
@@ -591,13 +591,13 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 			try {
 				DataGrid dg = parameter as DataGrid;
 				if (dg != null) {
-					IList sithec = dg.SelectedItems;
-					if (sithec != null) {
-						if (0 < sithec.Count) {
+					IList selectedItems = dg.SelectedItems;
+					if (selectedItems != null) {
+						if (0 < selectedItems.Count) {
 							// All selected cases must be unsent. The first one that fails cancels
 							// the whole send before the dialog opens.
 							bool doSouhu = true;
-							foreach (object item in sithec) {
+							foreach (object item in selectedItems) {
 								OLShinseiUnit unit = item as OLShinseiUnit;
 								if (unit != null) {
 									var lockobj = unit.GetLockObject();
@@ -632,7 +632,7 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 								// held. The locks are released in the finally block only after the
 								// dialog closes.
 								OLShinseiSoushinDlg dlg = new OLShinseiSoushinDlg();
-								OLShinseiSoushinVM vm = new OLShinseiSoushinVM(sithec, dlg);
+								OLShinseiSoushinVM vm = new OLShinseiSoushinVM(selectedItems, dlg);
 								dlg.DataContext = vm;
 								dlg.Owner = _window;
 								bool? res = dlg.ShowDialog();
@@ -973,14 +973,14 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 			try {
 				DataGrid dg = parameter as DataGrid;
 				if (dg != null) {
-					IList sithec = dg.SelectedItems;
-					if (sithec != null) {
-						if (0 < sithec.Count) {
+					IList selectedItems = dg.SelectedItems;
+					if (selectedItems != null) {
+						if (0 < selectedItems.Count) {
 							// Only cases in the created or unsent state can be exported. The first
 							// case that fails stops the export, and all locks taken so far are
 							// released in finally.
 							bool doExport = true;
-							foreach (object item in sithec) {
+							foreach (object item in selectedItems) {
 								OLShinseiUnit unit = item as OLShinseiUnit;
 								var lockobj = unit.GetLockObject();
 								if (lockobj.IsLocked) {
@@ -1018,7 +1018,7 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 								// exchanger reads it and writes a Results/State element back into
 								// the same file.
 								XElement requests = new XElement("Requests");
-								foreach (object item in sithec) {
+								foreach (object item in selectedItems) {
 									OLShinseiUnit unit = item as OLShinseiUnit;
 									if (unit != null) {
 										requests.Add(new XElement("Request",
@@ -1048,7 +1048,7 @@ namespace Legal.Tokinet.OnlineShinsei.UI {
 								// them to the list.
 								if (state == "0")
                                     { 
-									foreach (object item in sithec) {
+									foreach (object item in selectedItems) {
 										OLShinseiUnit unit = item as OLShinseiUnit;
 										if (unit != null) {
 											unit.Export = true;

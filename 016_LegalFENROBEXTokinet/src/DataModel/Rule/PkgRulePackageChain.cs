@@ -33,17 +33,17 @@ namespace Legal.FENROBEX.Tokinet.DataModel.Rule {
             // are lost.
             try
             {
-                XElement foo;
-                foo = src.Element("SequentialOrder");
-                if (foo != null)
+                XElement orderElement;
+                orderElement = src.Element("SequentialOrder");
+                if (orderElement != null)
                 {
-                    foreach (XElement x in foo.Elements("li"))
+                    foreach (XElement x in orderElement.Elements("li"))
                     { _sequentialOrders.Add(x.Value); }
                 }
-                foo = src.Element("EqualOrder");
-                if (foo != null)
+                orderElement = src.Element("EqualOrder");
+                if (orderElement != null)
                 {
-                    foreach (XElement x in foo.Elements("li"))
+                    foreach (XElement x in orderElement.Elements("li"))
                     { _equalOrder.Add(x.Value); }
                 }
             }
