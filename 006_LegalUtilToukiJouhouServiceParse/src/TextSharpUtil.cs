@@ -24,8 +24,7 @@ namespace Legal.Util.ToukiJouhouService.Parser
         {
             PdfDictionary fonts = GetFontCollectionDic(reader, pageNum);
             PdfName refName = new PdfName(fontObjName);
-            PrIndirectReference documentRef = (PrIndirectReference)fonts.GetAsIndirectObject(refName);
-            return documentRef;
+            return (PrIndirectReference)fonts.GetAsIndirectObject(refName);
         }
 
         /// <summary>
@@ -55,9 +54,7 @@ namespace Legal.Util.ToukiJouhouService.Parser
             byte[] bytes = PdfReader.GetStreamBytes((PrStream)toUcode);
             CMapParser parser = new CMapParser();
 
-            CMap cmap = parser.Parse(new System.IO.MemoryStream(bytes));
-
-            return cmap;
+            return parser.Parse(new System.IO.MemoryStream(bytes));
         }
 
         /// <summary>
@@ -76,8 +73,7 @@ namespace Legal.Util.ToukiJouhouService.Parser
             PrStream fontStream = GetFontFileStream(fontDescDic);
             if (fontStream != null)
             {
-                byte[] bytes = PdfReader.GetStreamBytes(fontStream);
-                return bytes;
+                return PdfReader.GetStreamBytes(fontStream);
             }
 
             return null;
@@ -101,8 +97,7 @@ namespace Legal.Util.ToukiJouhouService.Parser
             }
             else if (fontDic.Contains(PdfName.Fontdescriptor))
             {
-                PdfDictionary fontDescDic = fontDic.GetAsDict(PdfName.Fontdescriptor);
-                return fontDescDic;
+                return fontDic.GetAsDict(PdfName.Fontdescriptor);
             }
             else
             {
@@ -130,18 +125,15 @@ namespace Legal.Util.ToukiJouhouService.Parser
         {
             if (fontDescDic.Contains(PdfName.Fontfile))
             {
-                PrStream stream = (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile);
-                              return stream;
+                return (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile);
             }
             else if (fontDescDic.Contains(PdfName.Fontfile2))
             {
-                PrStream stream = (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile2);
-                                return stream;
+                return (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile2);
             }
             else if (fontDescDic.Contains(PdfName.Fontfile3))
             {
-                PrStream stream = (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile3);
-                               return stream;
+                return (PrStream)fontDescDic.GetAsStream(PdfName.Fontfile3);
             }
             else
             {

@@ -216,8 +216,7 @@ namespace Legal.ToukiJouhouService.UI.Controls.TJSNavigator.WinForms.WebDoc
             public HtmlElement GetSelectPrefectureElement()
             {
                 // Takes the first select named p_todouhuken inside this form.
-                HtmlElement select = Form.GetElementsByTagName("select").GetElementsByName("p_todouhuken")[0];
-                return select;
+                return Form.GetElementsByTagName("select").GetElementsByName("p_todouhuken")[0];
             }
 
             public void FillSeikyuuJikou(TJSFudousanSeikyuuJikou jikou)

@@ -70,8 +70,7 @@ namespace Legal.Security.PKIKitLib {
             {
                 using (var signHash = privKey.getSignHashEngine(this._oID))
                 {
-                    byte[] ret = signHash.signHash(rgb);
-                    return ret;
+                    return signHash.signHash(rgb);
                     
                 }
 

@@ -79,8 +79,7 @@ namespace Legal.TokiGWAppLib
 
         string MakeSessionFileName()
         {
-            string fpath = Path.Combine(RootDirectory, SessionFileName);
-            return fpath;
+            return Path.Combine(RootDirectory, SessionFileName);
         }
 
         XElement LoadRequestSession()

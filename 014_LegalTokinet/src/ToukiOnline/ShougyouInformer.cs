@@ -152,8 +152,7 @@ namespace Legal.Tokinet.ToukiOnline
         string cc = elem.Attribute("charcode").Value;
         string cc8 = "0000" + cc;
 
-        string buff = "<外字><ファイル名>ExChar-" + cc8 + ".bmp</ファイル名><文字コード>" + cc8 + "</文字コード></外字>";
-        return buff;
+        return "<外字><ファイル名>ExChar-" + cc8 + ".bmp</ファイル名><文字コード>" + cc8 + "</文字コード></外字>";
       }
       else
       {

@@ -239,8 +239,7 @@ namespace Legal.Guardian.AppUpdate.Net
     {
       get
       {
-        string f = Path.GetDirectoryName(mPath);
-        return f;
+        return Path.GetDirectoryName(mPath);
       }
     }
 

@@ -38,8 +38,7 @@ namespace Legal.Guardian.Model.ObjectBind
         return null;
 
       ObjectPathItem lastItem = this.items[this.items.Count - 1];
-      object obj = lastItem.BindToObject(bctx);
-      return obj;
+      return lastItem.BindToObject(bctx);
     }
 
     public int GetObjectCount(IObjectBindCtx bctx)
@@ -49,8 +48,7 @@ namespace Legal.Guardian.Model.ObjectBind
         return -1;
 
       ObjectPathItem lastItem = this.items[this.items.Count - 1];
-      int result = lastItem.GetObjectCount(bctx);
-      return result;
+      return lastItem.GetObjectCount(bctx);
     }
     #endregion //Object Bider
 

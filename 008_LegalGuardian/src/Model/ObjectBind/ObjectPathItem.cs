@@ -123,8 +123,7 @@ namespace Legal.Guardian.Model.ObjectBind
       if (hBo == null)
         return null;
 
-      object hItemObj = hBo.GetObjectItem(this.objectName);
-      return hItemObj;
+      return hBo.GetObjectItem(this.objectName);
     }
     #endregion //Target Bid
 

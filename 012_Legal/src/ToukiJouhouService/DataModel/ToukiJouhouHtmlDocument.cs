@@ -215,8 +215,7 @@ namespace Legal.ToukiJouhouService.DataModel
                     var g = m.Groups["err"];
                     if (g != null && g.Length > 0)
                     {
-                        String value = g.Value;
-                        return value;
+                        return g.Value;
                     }
                 }
             }

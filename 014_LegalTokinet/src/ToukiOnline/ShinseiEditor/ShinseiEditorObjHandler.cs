@@ -171,8 +171,7 @@ namespace Legal.Tokinet.ToukiOnline.ShinseiEditor
 		public string getXPathValue(string xpath)
 		{
 			// Unlike setNodeValue, failures here reach the caller.
-			string value = ShinseiEditorUtility.Instance.getNodeValue(ShinseiCtx, xpath);
-			return value;
+			return ShinseiEditorUtility.Instance.getNodeValue(ShinseiCtx, xpath);
 		}
 	}
 

@@ -115,8 +115,7 @@ namespace Legal.Sikibetu.Teikyou.VM {
 		/// </summary>
 		public int GyouBangou {
 			get {
-				int gyou = this._parent.BukkenViewCasheList.IndexOf(this) + 1;
-				return gyou;
+				return this._parent.BukkenViewCasheList.IndexOf(this) + 1;
 			}
 		}
 		/// <summary>

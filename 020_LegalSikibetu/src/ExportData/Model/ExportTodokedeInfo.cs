@@ -167,9 +167,7 @@ namespace Legal.Sikibetu.ExportData.Model
                 // The fallback is the default DateTime (DateTime.MinValue), not the current time.
                 fn = SikibetuUtil.GetDateTimeStrDateAndTime(new DateTime());
             }
-            // This instance is immediately replaced by the result of LoadClaimform.
-            TSJTodokedeData data = new TSJTodokedeData();
-            data = SikibetuUtil.LoadClaimform(filepath);
+            TSJTodokedeData data = SikibetuUtil.LoadClaimform(filepath);
 
             // Load leaves both keys empty, and LoadInfoXML registers a key pair only when both are
             // non-empty.

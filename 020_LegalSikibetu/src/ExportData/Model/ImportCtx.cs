@@ -35,9 +35,7 @@ namespace Legal.Sikibetu.ExportData.Model
                 path = f;
                 break;
             }
-            string docsetid = string.Empty;
-            docsetid = _DocsetID;
-            util.Import(path, docsetid);
+            util.Import(path, _DocsetID);
             CreateResultSession(util.ExtList);
             return 0;
         }

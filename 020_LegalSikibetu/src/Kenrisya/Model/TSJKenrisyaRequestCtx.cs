@@ -376,9 +376,7 @@ namespace Legal.Sikibetu.Kenrisya.Model
         /// </summary>
         private string GetClaimformName(string dtstr)
         {
-            string val = string.Empty;
-
-            val = "claimform_";
+            string val = "claimform_";
             if (string.IsNullOrEmpty(dtstr))
             {
                 DateTime dt = DateTime.Now;
@@ -398,9 +396,7 @@ namespace Legal.Sikibetu.Kenrisya.Model
         /// </summary>
         private string GetRightSpecificName(string dtstr)
         {
-            string val = string.Empty;
-
-            val = "rightspecific_";
+            string val = "rightspecific_";
             if (string.IsNullOrEmpty(dtstr))
             {
                 DateTime dt = DateTime.Now;

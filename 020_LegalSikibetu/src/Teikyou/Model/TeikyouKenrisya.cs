@@ -115,9 +115,7 @@ namespace Legal.Sikibetu.Teikyou.Model
             }
             set
             {
-                string val = value;
-                val = val.Trim();
-                _Simei = val;
+                _Simei = value.Trim();
             }
         }
         private string _Simei = string.Empty;

@@ -33,8 +33,7 @@ namespace Legal.Sikibetu.Util.Private
             // 復号処理
             try
             {
-                string key = TokiShikibetsuJohoUtil.Decrypt(privatekey, passphrase, encryptedtokishikibetsujoho);
-                return key;
+                return TokiShikibetsuJohoUtil.Decrypt(privatekey, passphrase, encryptedtokishikibetsujoho);
             }
             catch (DecryptedTokiShikibetsuJohoException ex)
             {
@@ -59,8 +58,7 @@ namespace Legal.Sikibetu.Util.Private
             // 復号処理
             try
             {
-                string key = TokiShikibetsuJohoUtil.Decrypt(privatekey, passphrase, encryptedtokishikibetsujoho);
-                return key;
+                return TokiShikibetsuJohoUtil.Decrypt(privatekey, passphrase, encryptedtokishikibetsujoho);
             }
             catch (DecryptedTokiShikibetsuJohoException ex)
             {

@@ -151,8 +151,7 @@ namespace Legal.Sikibetu.Util.Private
         /// <param name="filepath"></param>
         private void TodokedeView(string filepath)
         {
-            var data = new Legal.Sikibetu.Kenrisya.Model.TSJTodokedeData();
-            data = SikibetuUtil.LoadClaimform(filepath);
+            var data = SikibetuUtil.LoadClaimform(filepath);
             var dlg = new Legal.Sikibetu.Viewer.UI.SikibetuViewer();
             var viewer = new Legal.Sikibetu.Viewer.VM.LTSViewerTodokedeVM(dlg, data); // 閲覧用に値を作り直す
             dlg.DataContext = viewer;
@@ -164,8 +163,7 @@ namespace Legal.Sikibetu.Util.Private
         /// <param name="filepath"></param>
         private void TokuteiFileView(string filepath)
         {
-            var data = new Legal.Sikibetu.Kenrisya.Model.TSJTokuteiFileData();
-            data = SikibetuUtil.LoadRightspecific(filepath);
+            var data = SikibetuUtil.LoadRightspecific(filepath);
             var dlg = new Legal.Sikibetu.Viewer.UI.SikibetuViewer();
             var viewer = new Legal.Sikibetu.Viewer.VM.LTSViewerTokuteiFileVM(dlg, data); // 閲覧用に値を作り直す
             dlg.DataContext = viewer;

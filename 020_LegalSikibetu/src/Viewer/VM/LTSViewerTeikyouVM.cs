@@ -159,8 +159,7 @@ namespace Legal.Sikibetu.Viewer.VM
                 // Example: Honban "1234", Edaban "5" and DoujuniHugou "1" give "第1234-51号". Honban
                 // alone gives "第1234号", and an empty Honban still yields "第号". The rank sign is
                 // appended with no separator.
-                string tmptsuban = string.Empty;
-                tmptsuban = "第" + _ctx.UketukeHonban;
+                string tmptsuban = "第" + _ctx.UketukeHonban;
                 if (string.IsNullOrEmpty(_ctx.UketukeEdaban) == false)
                 {
                     tmptsuban = tmptsuban+"-" + _ctx.UketukeEdaban;
