@@ -120,6 +120,13 @@ namespace Legal.Tests
             Assert.Equal("所有権移転", listed[0].Tetsudukimei);
             Assert.Equal(a.AnkenFolder, listed[0].AnkenFolder);
             Assert.Empty(Listed(dir, OLShinseiType.Kyoutaku));
+
+            // A month's list cut short, as by a crash during a save, is an error and not an endless wait.
+            string broken = ShinseiList.GetListPathName(dir, OLShinseiType.Kyoutaku, DateTime.Now.ToString("yyyyMM"));
+            Directory.CreateDirectory(Path.GetDirectoryName(broken));
+            File.WriteAllText(broken, "<Kyoutaku ver=\"20121224\"><OLShinseiUnits>");
+            var load = System.Threading.Tasks.Task.Run(() => Listed(dir, OLShinseiType.Kyoutaku));
+            Assert.IsType<System.Xml.XmlException>(Assert.Throws<AggregateException>(() => load.Wait(TimeSpan.FromSeconds(30))).InnerException);
         }
 
         // 一覧再作成: a case folder that list.xml lacks is listed again; a GUID folder without OLShinseiUnit.xml is deleted.

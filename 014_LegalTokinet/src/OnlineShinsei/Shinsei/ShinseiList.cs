@@ -345,8 +345,9 @@ namespace Legal.Tokinet.OnlineShinsei.Shinsei
                 if (File.Exists(this._listPath))
                 {
                     // Retries every 10 ms while the file fails to load or parse, which also covers
-                    // reading while another writer is saving; a list that never parses loops
-                    // forever.
+                    // reading while another writer is saving; a list that still fails after about
+                    // a second is broken, and its error is thrown to the caller.
+                    int tries = 0;
                     while (true)
                     {
                         try
@@ -364,6 +365,10 @@ namespace Legal.Tokinet.OnlineShinsei.Shinsei
                         }
                         catch
                         {
+                            if (++tries >= 100)
+                            {
+                                throw;
+                            }
                             System.Threading.Thread.Sleep(10);
                             continue;
                         }
