@@ -104,6 +104,8 @@ namespace Legal.Tests
             Assert.True(option.ClientOnly);
             option.ClientOnly = false;
             option.Save();
+            // Saving a download session leaves the watcher's settings file alone.
+            new UpdateRequestSession().Save();
             var reloaded = new MiharibanOption();
             reloaded.Load();
             Assert.False(reloaded.ClientOnly);

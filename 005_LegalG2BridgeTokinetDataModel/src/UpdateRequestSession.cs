@@ -154,7 +154,7 @@ namespace Legal.G2Bridge.Tokinet.DataModel
 
         public void Save()
         {
-            this.Save(G2ConnectionPath.MiharibanLocalSetttingFilePath);
+            this.Save(G2ConnectionPath.UpdateRequestSessionFilePath);
         }
 
         public void Save(string fileName)

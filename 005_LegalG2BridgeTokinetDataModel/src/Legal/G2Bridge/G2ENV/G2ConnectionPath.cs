@@ -36,6 +36,14 @@ namespace Legal.G2Bridge.G2ENV
         }
 
         /// <summary>
+        /// リソースのダウンロードのセッションファイル
+        /// </summary>
+        public static string UpdateRequestSessionFilePath
+        {
+            get { return SymbolMap.Instance.GetEvalString(@"$(LglLcRootDir)ClientConfig\Mihariban\UpdateResourceSession.xml"); }
+        }
+
+        /// <summary>
         /// 案件の表示・印刷設定ファイル
         /// </summary>
         public static string AnkenSetttingFilePath
