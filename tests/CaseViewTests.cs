@@ -23,7 +23,7 @@ namespace Legal.Tests
     {
         private static readonly DateTime Received = new DateTime(2024, 4, 1, 9, 5, 30);
 
-        // A session of one case whose trace holds a receipt (No. 123), a payment of 12,000 yen, the status with its
+        // A session of one case whose trace holds a receipt (No. 123, first branch 3), a payment of 12,000 yen, the status with its
         // receipt date, an arrival notice saved beside it and two official-document data sets.
         private static AnkenRequest WriteCase(string dir)
         {
@@ -33,7 +33,7 @@ namespace Legal.Tests
             trace.SubmitInformation = new ShinseiAnkenSubmitInformation { ShinseiBango = "2024000123" };
             trace.AddShoriJokyoShokai(new ShinseiAnkenShoriJokyoShokai { ShinseiBango = "2024000123", ShoriJokyo = 4, UketsukeNengappi = Received.Date });
             trace.JuryoJoho = new ShinseiAnkenJuryoJoho { ActionDate = Received, JuryoTsuchi = "申請を受け付けました。", ShogyoHojinKubun = ShinseiAnkenJuryoJoho.ShogyoHojinKubun_Sonota };
-            trace.JuryoJoho.AddUketsukeBango(new ShinseiAnkenUketsukeBango { Homban = "000123" });
+            trace.JuryoJoho.AddUketsukeBango(new ShinseiAnkenUketsukeBango { Homban = "000123", Edaban1 = "03" });
             var nofu = new ShinseiAnkenNofuJohoResponse();
             nofu.AddNofuJoho(new ShinseiAnkenNofuJoho { NofuBango = "N-0001", NofuGaku = 12000 });
             trace.NofuJohoResponses.Add(nofu);
@@ -89,7 +89,7 @@ namespace Legal.Tests
             string html = new JuryoVM(WriteCase(SecurityTests.NewTempDir())).HtmlData;
 
             Assert.Contains("申請番号　　　：2024000123", html);
-            Assert.Contains("受付番号　　　：第１２３号", html);
+            Assert.Contains("受付番号　　　：第１２３号‐３", html);
             Assert.Contains("受領日時　　　：" + DateTimeUtility.GetWarekiDateTimeString(Received), html);
             Assert.Contains("納付番号　　　：N-0001", html);
             Assert.Contains("納付額　　　　：１２，０００円", html);
@@ -138,7 +138,7 @@ namespace Legal.Tests
             Assert.Equal("電子公文書電子署名検証結果", items[1].Title);
             string report = File.ReadAllText(items[1].FilePath);
             Assert.Contains("申請番号２０２４０００１２３", report);
-            Assert.Contains(StringUtil.HankakuToZenkaku(DateTimeUtility.GetWarekiDateString(Received)) + "受付第１２３号所有権移転の登記識別情報通知に付与された", report);
+            Assert.Contains(StringUtil.HankakuToZenkaku(DateTimeUtility.GetWarekiDateString(Received)) + "受付第１２３号‐３所有権移転の登記識別情報通知に付与された", report);
             Assert.Contains("検証結果\u3000有効", report);
             Assert.Contains("\u3000\u3000司法書士\u3000法務　一郎", report);
             Assert.Contains("証明書検証結果\u3000電子証明書検証に失敗しました。（申請者IDが登録されていません）", report);

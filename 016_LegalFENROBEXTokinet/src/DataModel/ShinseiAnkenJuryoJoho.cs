@@ -165,8 +165,7 @@ namespace Legal.FENROBEX.Tokinet.DataModel
             }
             else
             {
-                // The plain format puts edaban2 in the second slot and leaves edaban1 out.
-                ret = string.Format(SONOTA_FORMAT, h, e2," ");
+                ret = string.Format(SONOTA_FORMAT, h, e1, e2);
             }
             // Only ASCII digits are widened; other characters stay as they are.
             return ToZenkakuDigit(ret.TrimEnd(SPACE));
