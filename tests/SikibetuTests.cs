@@ -9,6 +9,7 @@ using Legal.Sikibetu.KeyPair;
 using Legal.Sikibetu.ExportData.Model;
 using Legal.Util.Zip;
 using Legal.Sikibetu.Teikyou.Model;
+using Legal.Sikibetu.Teikyou.VM;
 using Legal.Sikibetu.Util.Private;
 using Moj.Tokinet.Common.TokiShikibetsuJoho;
 using Xunit;
@@ -65,6 +66,19 @@ namespace Legal.Tests
                 }
                 return found;
             }
+        }
+
+        // The receipt-date calendar's days (HidukeInputDialog): the holidays of the day's year.
+        [Fact]
+        public void CalendarDaysShowTheHolidaysOfTheirYear()
+        {
+            Func<int, int, int, string> holiday = (y, m, d) => new JapaneseDayInfo { DateTime = new DateTime(y, m, d) }.HolidayStr;
+            Assert.Equal("天皇誕生日", holiday(2018, 12, 23));
+            Assert.Equal("振替休日", holiday(2018, 12, 24));
+            Assert.Equal("", holiday(2019, 12, 23));
+            Assert.Equal("天皇誕生日", holiday(2020, 2, 23));
+            Assert.Equal("振替休日", holiday(2020, 2, 24));
+            Assert.Equal("山の日", holiday(2016, 8, 11));
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Legal.Sikibetu.Teikyou.VM
         // 休日の名称
         static string[] _holidayName = new string[]{"", "振替休日", "国民の休日", "元日", "成人の日", "建国記念の日", "春分の日",
                                         "昭和の日", "憲法記念日", "みどりの日", "こどもの日", "海の日", "敬老の日",
-                                        "秋分の日", "体育の日", "文化の日", "勤労感謝の日", "天皇誕生日"};
+                                        "秋分の日", "体育の日", "文化の日", "勤労感謝の日", "天皇誕生日", "山の日"};
 
         // 元号の名称
         static string[] _eraName = new string[]{"", "明治", "大正", "昭和", "平成", "令和"};
@@ -324,9 +324,14 @@ namespace Legal.Sikibetu.Teikyou.VM
                     // ・建国記念の日（２月１１日）
                     if (dateTime.Day == 11)
                         return 5;
+                    // ・天皇誕生日（２月２３日、２０２０年から）
+                    if (dateTime.Day == 23 && dateTime.Year >= 2020)
+                        return 17;
 
                     // ・休日の翌日（その日が国民の休日）
                     if (dateTime.Day == 12 && dateTime.DayOfWeek == DayOfWeek.Monday)
+                        return 1;
+                    if (dateTime.Day == 24 && dateTime.Year >= 2020 && dateTime.DayOfWeek == DayOfWeek.Monday)
                         return 1;
                     break;
                 case 3:
@@ -369,6 +374,15 @@ namespace Legal.Sikibetu.Teikyou.VM
                     if (dateTime.DayOfWeek == DayOfWeek.Monday && (dateTime.Day - 1) / 7 == 2)
                         return 11;
                     break;
+                case 8:
+                    // ・山の日（８月１１日、２０１６年から）
+                    if (dateTime.Day == 11 && dateTime.Year >= 2016)
+                        return 18;
+
+                    // ・休日の翌日（その日が国民の休日）
+                    if (dateTime.Day == 12 && dateTime.Year >= 2016 && dateTime.DayOfWeek == DayOfWeek.Monday)
+                        return 1;
+                    break;
                 // (Day - 1) / 7 == 2 holds for days 15..21, the third Monday. In the Tuesday rule,
                 // (Day - 2) / 7 == 2 makes the previous day that third Monday, and Day + 1 must be
                 // the equinox, so the Tuesday lies between two holidays.
@@ -409,12 +423,12 @@ namespace Legal.Sikibetu.Teikyou.VM
                             return 1;
                     break;
                 case 12:
-                    // ・天皇誕生日（１２月２３日）
-                    if (dateTime.Day == 23)
+                    // ・天皇誕生日（１２月２３日、２０１８年まで）
+                    if (dateTime.Day == 23 && dateTime.Year <= 2018)
                         return 17;
 
                     // ・休日の翌日（その日が国民の休日）
-                    if (dateTime.Day == 24 && dateTime.DayOfWeek == DayOfWeek.Monday)
+                    if (dateTime.Day == 24 && dateTime.Year <= 2018 && dateTime.DayOfWeek == DayOfWeek.Monday)
                         return 1;
                     break;
             }
