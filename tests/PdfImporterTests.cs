@@ -147,6 +147,12 @@ namespace Legal.Tests
             byValue.plusStr("1/4");
             Assert.Equal(0, byValue.calcTuuBunValue(6));
             Assert.Equal("3/12", byValue.getCurValueStr(false));
+
+            // On a fresh calculator (0) the GCM is the number given, and the next one goes on from it.
+            var gcm = new FracImpl();
+            gcm.calcGCMValue(12);
+            gcm.calcGCMValue(18);
+            Assert.Equal("6", gcm.getCurValueStr(false));
         }
 
         private static string NewFolder()

@@ -590,6 +590,11 @@ namespace Legal.ToukiJouhouBox.Bukken.Fraction
                     varNum1 = varNum2;
                     varNum2 = decW1;
                 }
+                // Any number divides zero, so the GCM of n and 0 is n.
+                if (varNum2 == 0)
+                {
+                    return varNum1;
+                }
 
                 while (true)
                 {
