@@ -133,6 +133,16 @@ namespace Legal.Tests
                 var cmap = TextSharpUtil.GetCMapFromFontRef(TextSharpUtil.GetDocumentFontRefFromName(reader, 1, "F1"));
                 Assert.Equal(line, cmap.Decode(cids(line)));
             }
+
+            // A font without ToUnicode has no CMap, and one without an embedded font file gives no glyph data.
+            var bare = Path.Combine(NewFolder(), "bare.pdf");
+            WritePdf(bare, new[] { line }, false);
+            using (var reader = new PdfReader(bare))
+            using (var creator = new BitmapCreator(reader))
+            {
+                Assert.Null(TextSharpUtil.GetCMapFromFontRef(TextSharpUtil.GetDocumentFontRefFromName(reader, 1, "F1")));
+                Assert.Equal(string.Empty, creator.GetMojGaijiString(Guid.NewGuid().ToString("N"), "0024"));
+            }
         }
 
         [Fact]
@@ -192,8 +202,8 @@ namespace Legal.Tests
         // Writes a one-page PDF of the lines, 10pt, 14pt apart, in a CID font (Identity-H) that embeds a TrueType font
         // of this machine: each character is a CID (its glyph index there; the external character draws glyph 36),
         // and the font's ToUnicode CMap (bfchar, and bfrange for runs) maps the CIDs back to the text.
-        // Returns the text's CID string.
-        private static Func<string, byte[]> WritePdf(string path, string[] lines)
+        // Returns the text's CID string. Without embedding, the font has neither the ToUnicode CMap nor the font file.
+        private static Func<string, byte[]> WritePdf(string path, string[] lines, bool embed = true)
         {
             var cid = new Dictionary<char, int>();
             var next = 100;
@@ -258,13 +268,13 @@ namespace Legal.Tests
             obj("<< /Type /Catalog /Pages 2 0 R >>", null);
             obj("<< /Type /Pages /Kids [3 0 R] /Count 1 >>", null);
             obj("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 600 842] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>", null);
-            obj("<< /Type /Font /Subtype /Type0 /BaseFont /TestMincho /Encoding /Identity-H /DescendantFonts [6 0 R] /ToUnicode 7 0 R >>", null);
+            obj("<< /Type /Font /Subtype /Type0 /BaseFont /TestMincho /Encoding /Identity-H /DescendantFonts [6 0 R]" + (embed ? " /ToUnicode 7 0 R" : "") + " >>", null);
             obj("<< >>", Encoding.ASCII.GetBytes(content.ToString()));
             obj("<< /Type /Font /Subtype /CIDFontType2 /BaseFont /TestMincho /CIDSystemInfo << /Registry (Adobe) /Ordering (Identity) /Supplement 0 >> " +
                 "/FontDescriptor 8 0 R /DW 1000 /CIDToGIDMap /Identity >>", null);
             obj("<< >>", Encoding.ASCII.GetBytes(toUnicode));
             obj("<< /Type /FontDescriptor /FontName /TestMincho /Flags 4 /FontBBox [0 -200 1000 800] /ItalicAngle 0 /Ascent 800 " +
-                "/Descent -200 /CapHeight 700 /StemV 80 /FontFile2 9 0 R >>", null);
+                "/Descent -200 /CapHeight 700 /StemV 80" + (embed ? " /FontFile2 9 0 R" : "") + " >>", null);
             obj("<< /Length1 " + font.Length + " >>", font);
             var xref = pdf.Position;
             write("xref\n0 " + (offsets.Count + 1) + "\n0000000000 65535 f \n");

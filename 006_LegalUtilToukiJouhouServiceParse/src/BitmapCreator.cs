@@ -77,6 +77,11 @@ namespace Legal.Util.ToukiJouhouService.Parser
                     // another page or document is extracted separately.
                     ExtactFont(CurrentPage, CurrentFont.Replace("/", ""), file);
                 }
+                // A font with no embedded font file gives no glyph data.
+                if (!File.Exists(file))
+                {
+                    return String.Empty;
+                }
 
                 Process p = new Process();
                 p.StartInfo.FileName = AppPath;
@@ -187,6 +192,10 @@ namespace Legal.Util.ToukiJouhouService.Parser
         private void ExtactFont(int pageNum, string fontObjName, string file)
         {
             byte[] bytes = TextSharpUtil.GetFontBytesFromName(_reader, pageNum, fontObjName);
+            if (bytes == null)
+            {
+                return;
+            }
             // OpenOrCreate does not truncate, so if an older, longer file were there its tail
             // would remain after these bytes.
             using (FileStream fileStream = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Write))

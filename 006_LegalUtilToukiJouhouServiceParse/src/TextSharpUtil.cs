@@ -44,13 +44,17 @@ namespace Legal.Util.ToukiJouhouService.Parser
 
         /// <summary>
         /// Reads the font's ToUnicode stream and parses it as a CMap; a font without ToUnicode
-        /// leaves toUcode null.
+        /// gives null.
         /// </summary>
         public static CMap GetCMapFromFontRef(PrIndirectReference fontRef)
         {
             PdfDictionary fontDic = (PdfDictionary)PdfReader.GetPdfObject(fontRef);
             
             PdfStream toUcode = fontDic.GetAsStream(PdfName.Tounicode);
+            if (toUcode == null)
+            {
+                return null;
+            }
             byte[] bytes = PdfReader.GetStreamBytes((PrStream)toUcode);
             CMapParser parser = new CMapParser();
 

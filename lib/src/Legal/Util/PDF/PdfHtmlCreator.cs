@@ -132,6 +132,11 @@ namespace Legal.Util.PDF
                     }
                     catch (Exception)
                     {
+                        // 読めないフォント
+                        continue;
+                    }
+                    if (cmap == null)
+                    {
                         // ToUnicode の無いフォント
                         continue;
                     }
