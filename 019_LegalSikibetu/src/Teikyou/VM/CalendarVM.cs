@@ -52,11 +52,8 @@ namespace Legal.Sikibetu.Teikyou.VM {
             _Year = year;
             _Month = month;
             _Day = day;
-            // The grid is built only on the first call; later calls store the date without
-            // rebuilding or raising change notifications.
-            if (_OneMonth == null) {
-                this.InitViewCalender();
-            }
+            // The grid is rebuilt on every call, so a date in another month shows that month.
+            this.InitViewCalender();
         }
 
         private JapaneseOneMonth<JapaneseDayInfo> _OneMonth = null;
