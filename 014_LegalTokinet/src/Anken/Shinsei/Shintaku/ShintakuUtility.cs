@@ -118,6 +118,7 @@ namespace Legal.Tokinet.Anken.Shinsei.Shintaku
                         dlg.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                     dlg.DataContext = vm;
                     dlg.ShowDialog();
+                    dlg.Dispose();
                     // Deleted only after the modal dialog closes, because the shown HTML links to
                     // files inside this folder.
                     if (isMakeTmpFolder)
