@@ -950,6 +950,13 @@ namespace Legal.Sikibetu.Teikyou.VM {
 			this._data.UketukeJuniBangou = data.UketukeJuniBangou;
 			this._data.UketukeKubun = data.UketukeKubun;
 			this._data.UketukeSyubetu = data.UketukeSyubetu;
+			// A row without a receipt date clears the shown one.
+			if (string.IsNullOrEmpty(this._data.UketukeDate)) {
+				this._UkeNen = string.Empty;
+				this._UkeGatu = string.Empty;
+				this._UkeHi = string.Empty;
+				this.SetUketukeDate();
+			}
 			this.BunkatuUketukeDate(this._data.UketukeDate);
 			this.OnPropertyChanged("UketukeDoujuniHugouStr");
 			this.OnPropertyChanged("UketukeEdaban");
