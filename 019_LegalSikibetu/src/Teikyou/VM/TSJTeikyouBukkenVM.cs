@@ -956,8 +956,9 @@ namespace Legal.Sikibetu.Teikyou.VM {
 				this._UkeGatu = string.Empty;
 				this._UkeHi = string.Empty;
 				this.SetUketukeDate();
+			} else {
+				this.BunkatuUketukeDate(this._data.UketukeDate);
 			}
-			this.BunkatuUketukeDate(this._data.UketukeDate);
 			this.OnPropertyChanged("UketukeDoujuniHugouStr");
 			this.OnPropertyChanged("UketukeEdaban");
 			this.OnPropertyChanged("UketukeHonban");
